@@ -1,0 +1,10 @@
+public enum Alignment
+{
+    None,
+    LeftTop,
+    RightTop,
+    LeftBot,
+    RightBot,
+    MiddleTop,
+    MiddleBot
+}

@@ -1,0 +1,10 @@
+public enum Alignment1
+{
+    None,
+    LeftTop,
+    RightTop,
+    LeftBot,
+    RightBot,
+    MiddleTop,
+    MiddleBot
+}

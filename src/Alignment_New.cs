@@ -1,0 +1,10 @@
+public enum Alignment_New
+{
+    None,
+    LeftTop,
+    RightTop,
+    LeftBot,
+    RightBot,
+    MiddleTop,
+    MiddleBot
+}

@@ -1,0 +1,26 @@
+using System.IO;
+
+
+public class ByteArray
+{
+	private MemoryStream stream;
+	private BinaryWriter writer;
+	public ByteArray()
+	{
+		stream = new MemoryStream();
+		writer = new BinaryWriter(stream);
+	}
+	public void writeByte(byte value)
+	{
+		writer.Write(value);
+	}
+	public byte[] GetAllBytes()
+	{
+		byte[] bytes = new byte[stream.Length];
+		// This rewinds and copies the whole stream. Read leaves Position at the end, so later
+		// writes still append.
+		stream.Position = 0;
+		stream.Read(bytes, 0, bytes.Length);
+		return bytes;
+	}
+}

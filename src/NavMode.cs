@@ -1,0 +1,6 @@
+public enum NavMode
+{
+    Third,
+    Cockpit,
+    None
+}

@@ -1,0 +1,8 @@
+public enum RandomMoveCoordinates
+{
+    None,
+    XY,
+    XZ,
+    YZ,
+    XYZ
+}

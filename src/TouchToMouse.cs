@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class TouchToMouse : MonoBehaviour {
+	
+	// Update is called once per frame
+	void Update () {
+		// Only a touch that has just begun sends OnMouseDown, and only when the ray hits a
+		// collider.
+		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		foreach( Touch touch in Input.touches){
+			RaycastHit hit;
+			if (Physics.Raycast(ray, out hit) ) {
+				if(touch.phase== TouchPhase.Began){
+					hit.transform.gameObject.SendMessage("OnMouseDown");
+				}
+
+			}
+		}
+	}
+}

@@ -1,0 +1,6 @@
+struct casthit
+{
+    public int index;
+    public float distance;
+    public string name;
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class hfhhf : MonoBehaviour 
+	
+{
+	
+	// Use this for initialization
+	void Start () 
+	
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	
+	{
+		
+	
+		transform.Translate(Vector3.forward * Time.deltaTime * 10);
+	
+	}
+	
+
+}
