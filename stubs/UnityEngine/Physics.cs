@@ -1,0 +1,203 @@
+// Stands in for the engine's physics and navigation: sphere colliders, raycasts, contacts, moving rigidbodies and nav agents.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+	/// <summary>A sphere of radius around its transform.</summary>
+	public class Collider : Component
+	{
+		public float radius = 0.5f;
+		public bool isTrigger;
+		public bool enabled = true;
+		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
+		internal bool Live { get { return enabled && !destroyed && !owner.prefab && owner.activeInHierarchy; } }
+	}
+	public class SphereCollider : Collider { }
+	public class BoxCollider : Collider { }
+	public class CapsuleCollider : Collider { }
+	public class MeshCollider : Collider { }
+
+	public struct RaycastHit
+	{
+		public Vector3 point;
+		public Vector3 normal;
+		public float distance;
+		public Collider collider;
+		public Transform transform { get { return collider != null ? collider.transform : null; } }
+		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
+	}
+
+	public struct ContactPoint { public Vector3 point; public Vector3 normal; public Collider otherCollider; }
+
+	public class Collision
+	{
+		public Collider collider;
+		public ContactPoint[] contacts;
+		public GameObject gameObject { get { return collider.gameObject; } }
+		public Transform transform { get { return collider.transform; } }
+		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
+		public Vector3 relativeVelocity;
+	}
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public Vector3 angularVelocity;
+		public float mass = 1f;
+		public float drag;
+		public float angularDrag = 0.05f;
+		public bool isKinematic;
+		public bool useGravity;
+		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+		public void MovePosition(Vector3 p) { transform.position = p; }
+		public void MoveRotation(Quaternion q) { transform.rotation = q; }
+		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
+		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
+		public void AddForce(Vector3 force, ForceMode mode)
+		{
+			if (isKinematic) return;
+			switch (mode)
+			{
+				case ForceMode.Force: velocity += force * (Time.fixedDeltaTime / mass); break;
+				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
+				case ForceMode.Impulse: velocity += force / mass; break;
+				default: velocity += force; break;
+			}
+		}
+		public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force)); }
+		internal void Move(float dt)
+		{
+			if (isKinematic) return;
+			if (useGravity) velocity += Physics.gravity * dt;
+			velocity *= Mathf.Clamp01(1f - drag * dt);
+			transform.position += velocity * dt;
+		}
+	}
+
+	public static class Physics
+	{
+		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		internal static void Reset() { touching.Clear(); gravity = new Vector3(0f, -9.81f, 0f); }
+
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray.origin, ray.direction, out hitInfo, Mathf.Infinity, -1); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, -1); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(origin, direction, out hitInfo, Mathf.Infinity, -1); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { return Raycast(origin, direction, out hitInfo, maxDistance, -1); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
+		{
+			hitInfo = new RaycastHit();
+			Vector3 d = direction.normalized;
+			float best = maxDistance;
+			bool found = false;
+			foreach (Collider c in Colliders())
+			{
+				if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
+				Vector3 center = c.transform.position, oc = origin - center;
+				float b = Vector3.Dot(oc, d), q = oc.sqrMagnitude - c.radius * c.radius;
+				if (q > 0f && b > 0f) continue;
+				float disc = b * b - q;
+				if (disc < 0f) continue;
+				float t = Math.Max(0f, -b - Mathf.Sqrt(disc));
+				if (t > best) continue;
+				best = t; found = true;
+				Vector3 p = origin + d * t;
+				hitInfo = new RaycastHit { point = p, normal = (p - center).normalized, distance = t, collider = c };
+			}
+			return found;
+		}
+
+		static List<Collider> Colliders()
+		{
+			List<Collider> list = new List<Collider>();
+			foreach (GameObject go in Engine.scene.ToArray())
+				if (go.activeInHierarchy)
+					foreach (Component comp in go.components) if (comp is Collider c && c.Live) list.Add(c);
+			return list;
+		}
+
+		// Moves rigidbodies and agents, then sends the contacts that began or ended.
+		internal static void Simulate(float dt)
+		{
+			foreach (GameObject go in Engine.scene.ToArray())
+			{
+				if (!go.activeInHierarchy) continue;
+				foreach (Component comp in go.components.ToArray())
+				{
+					if (comp is Rigidbody rb && !rb.destroyed) rb.Move(dt);
+					else if (comp is NavMeshAgent agent && agent.enabled && !agent.destroyed) agent.Move(dt);
+				}
+			}
+			List<Collider> all = Colliders();
+			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+			for (int i = 0; i < all.Count; i++)
+				for (int j = i + 1; j < all.Count; j++)
+				{
+					Collider a = all[i], b = all[j];
+					if (a.transform.root == b.transform.root) continue;
+					if (a.attachedRigidbody == null && b.attachedRigidbody == null) continue;
+					if (Vector3.Distance(a.transform.position, b.transform.position) > a.radius + b.radius) continue;
+					now.Add((a, b));
+					if (!touching.Contains((a, b))) Contact(a, b, "Enter");
+				}
+			foreach ((Collider, Collider) pair in touching)
+				if (!now.Contains(pair) && !pair.Item1.destroyed && !pair.Item2.destroyed) Contact(pair.Item1, pair.Item2, "Exit");
+			touching = now;
+		}
+		static void Contact(Collider a, Collider b, string phase)
+		{
+			if (a.isTrigger || b.isTrigger)
+			{
+				a.gameObject.SendMessage("OnTrigger" + phase, b);
+				if (!b.destroyed) b.gameObject.SendMessage("OnTrigger" + phase, a);
+				return;
+			}
+			Vector3 point = Vector3.Lerp(a.transform.position, b.transform.position, a.radius / Math.Max(0.0001f, a.radius + b.radius));
+			a.gameObject.SendMessage("OnCollision" + phase, Hit(b, point));
+			if (!b.destroyed) b.gameObject.SendMessage("OnCollision" + phase, Hit(a, point));
+		}
+		static Collision Hit(Collider other, Vector3 point)
+		{
+			return new Collision { collider = other, contacts = new[] { new ContactPoint { point = point, otherCollider = other } } };
+		}
+	}
+
+	/// <summary>Walks straight to its destination at its speed, facing where it goes, until within stoppingDistance.</summary>
+	public class NavMeshAgent : Behaviour
+	{
+		public float speed = 3.5f;
+		public float stoppingDistance;
+		public float angularSpeed = 120f;
+		public float acceleration = 8f;
+		public bool updateRotation = true;
+		public bool isStopped;
+		Vector3 target;
+		bool hasPath;
+
+		public Vector3 destination { get { return hasPath ? target : transform.position; } set { SetDestination(value); } }
+		public bool SetDestination(Vector3 value) { target = value; hasPath = true; return true; }
+		public void Stop() { isStopped = true; }
+		public void Stop(bool stopUpdates) { isStopped = true; }
+		public void Resume() { isStopped = false; }
+		public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, target) : 0f; } }
+		public Vector3 velocity { get; private set; }
+		internal void Move(float dt)
+		{
+			velocity = Vector3.zero;
+			if (!hasPath || isStopped || dt <= 0f) return;
+			Vector3 to = target - transform.position;
+			to.y = 0f;
+			float left = to.magnitude - stoppingDistance;
+			if (left <= 0f) return;
+			Vector3 step = to.normalized * Math.Min(speed * dt, left);
+			transform.position += step;
+			velocity = step / dt;
+			if (updateRotation && step.sqrMagnitude > 0f) transform.rotation = Quaternion.LookRotation(new Vector3(step.x, 0f, step.z));
+		}
+	}
+}

@@ -1,0 +1,182 @@
+// Stands in for the engine's cameras, audio, particles, lights and rendering: values are kept, nothing is drawn or heard.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60f;
+		public float orthographicSize = 5f;
+		public bool orthographic;
+		public float nearClipPlane = 0.3f;
+		public float farClipPlane = 1000f;
+		public float depth;
+
+		/// <summary>The enabled camera tagged MainCamera.</summary>
+		public static Camera main
+		{
+			get
+			{
+				foreach (GameObject go in Engine.scene)
+				{
+					if (go.tag != "MainCamera" || !go.activeInHierarchy) continue;
+					Camera c = go.GetComponent<Camera>();
+					if (c != null && c.enabled) return c;
+				}
+				return null;
+			}
+		}
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
+		/// <summary>A pinhole ray through the viewport point (0..1 each way).</summary>
+		public Ray ViewportPointToRay(Vector3 p)
+		{
+			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			Vector3 local = new Vector3((p.x * 2f - 1f) * h * aspect, (p.y * 2f - 1f) * h, 1f);
+			return new Ray(transform.position, transform.rotation * local);
+		}
+		public Ray ScreenPointToRay(Vector3 p) { return ViewportPointToRay(new Vector3(p.x / Screen.width, p.y / Screen.height, 0f)); }
+	}
+
+	public class AudioClip : Object { public float length = 1f; public AudioClip() { name = "clip"; } public AudioClip(string name, float length) { this.name = name; this.length = length; } }
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f;
+		public float pitch = 1f;
+		public bool loop;
+		public bool mute;
+		public bool playOnAwake = true;
+		[NonSerialized] bool playing;
+		public bool isPlaying { get { return playing; } }
+		public void Play() { playing = true; Record(clip); }
+		public void Stop() { playing = false; }
+		public void Pause() { playing = false; }
+		public void PlayOneShot(AudioClip c) { Record(c); }
+		public void PlayOneShot(AudioClip c, float volumeScale) { Record(c); }
+		public static void PlayClipAtPoint(AudioClip c, Vector3 position) { Record(c); }
+		public static void PlayClipAtPoint(AudioClip c, Vector3 position, float volume) { Record(c); }
+		static void Record(AudioClip c) { Engine.Records.Add("Sound " + (c != null ? c.name : "none")); }
+	}
+
+	public class AudioListener : Behaviour { public static bool pause; public static float volume = 1f; }
+
+	public class ParticleSystem : Component
+	{
+		public struct Particle { public Vector3 position; public Vector3 velocity; public float size; public float lifetime; }
+		public float startSize = 1f;
+		public float startSpeed = 5f;
+		public float emissionRate = 10f;
+		public bool enableEmission = true;
+		public bool loop = true;
+		public bool playOnAwake = true;
+		[NonSerialized] bool playing = true;
+		[NonSerialized] Particle[] particles = new Particle[0];
+		public int particleCount { get { return particles.Length; } }
+		public bool isPlaying { get { return playing; } }
+		public void Play() { playing = true; }
+		public void Pause() { playing = false; }
+		public void Stop() { playing = false; }
+		public void Clear() { particles = new Particle[0]; }
+		public void Emit(int count) { Particle[] more = new Particle[particles.Length + count]; particles.CopyTo(more, 0); particles = more; }
+		public int GetParticles(Particle[] into) { int n = Math.Min(into.Length, particles.Length); Array.Copy(particles, into, n); return n; }
+		public void SetParticles(Particle[] from, int size) { particles = new Particle[size]; Array.Copy(from, particles, size); }
+	}
+
+	public class Light : Behaviour { public float intensity = 1f; public Color color = Color.white; public float range = 10f; }
+
+	public class Shader : Object
+	{
+		public bool isSupported = true;
+		public static Shader Find(string name) { return new Shader { name = name }; }
+	}
+
+	public class Material : Object
+	{
+		public Shader shader;
+		public Texture mainTexture;
+		public Color color = Color.white;
+		[NonSerialized] Dictionary<string, object> properties = new Dictionary<string, object>();
+		public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : "material"; }
+		public Material(Material source) { shader = source.shader; mainTexture = source.mainTexture; color = source.color; properties = new Dictionary<string, object>(source.properties); }
+		public void SetTexture(string propertyName, Texture value) { if (propertyName == "_MainTex") mainTexture = value; properties[propertyName] = value; }
+		public Texture GetTexture(string propertyName) { object v; return properties.TryGetValue(propertyName, out v) ? v as Texture : null; }
+		public void SetFloat(string propertyName, float value) { properties[propertyName] = value; }
+		public float GetFloat(string propertyName) { object v; return properties.TryGetValue(propertyName, out v) && v is float f ? f : 0f; }
+		public void SetVector(string propertyName, Vector4 value) { properties[propertyName] = value; }
+		public Vector4 GetVector(string propertyName) { object v; return properties.TryGetValue(propertyName, out v) && v is Vector4 f ? f : new Vector4(); }
+		public void SetColor(string propertyName, Color value) { properties[propertyName] = value; }
+		public void SetMatrix(string propertyName, Matrix4x4 value) { properties[propertyName] = value; }
+		public Matrix4x4 GetMatrix(string propertyName) { object v; return properties.TryGetValue(propertyName, out v) && v is Matrix4x4 m ? m : Matrix4x4.identity; }
+	}
+
+	public struct Vector4
+	{
+		public float x, y, z, w;
+		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+	}
+
+	/// <summary>Rows of a 4x4 matrix, as set on materials; only rotations about Z are built.</summary>
+	public struct Matrix4x4
+	{
+		public float m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33;
+		public static Matrix4x4 identity { get { return new Matrix4x4 { m00 = 1f, m11 = 1f, m22 = 1f, m33 = 1f }; } }
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		[NonSerialized] Material own;
+		public Material sharedMaterial;
+		/// <summary>The renderer's own copy of its shared material, made on first use.</summary>
+		public Material material
+		{
+			get { if (own == null) own = sharedMaterial != null ? new Material(sharedMaterial) : new Material((Shader)null); return own; }
+			set { own = value; }
+		}
+	}
+	public class MeshRenderer : Renderer { }
+	public class SkinnedMeshRenderer : Renderer { }
+
+	public class Texture : Object { public int width = 1, height = 1; }
+	public class Texture2D : Texture
+	{
+		Color[] pixels;
+		public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
+		public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
+		public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
+		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
+		public void SetPixels(Color[] colors) { pixels = (Color[])colors.Clone(); }
+		public void Apply() { }
+	}
+	public class RenderTexture : Texture
+	{
+		public int depth;
+		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; this.depth = depth; }
+	}
+
+	public static class Graphics
+	{
+		public static void Blit(Texture source, RenderTexture dest) { Engine.Records.Add("Blit"); }
+		public static void Blit(Texture source, RenderTexture dest, Material mat) { Engine.Records.Add("Blit " + (mat != null ? mat.name : "")); }
+	}
+
+	public static class RenderSettings
+	{
+		public static Material skybox;
+		public static Color ambientSkyColor;
+		public static Color ambientLight;
+		public static bool fog;
+	}
+
+	public class Sprite : Object { }
+	public class Font : Object { }
+
+	public class GUITexture : Behaviour
+	{
+		public Texture texture;
+		public Color color = Color.white;
+		public Rect pixelInset;
+	}
+}
