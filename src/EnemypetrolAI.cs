@@ -392,7 +392,15 @@ public class EnemypetrolAI : MonoBehaviour
 	
 	void CallFireSound()
 	{
-
+		if(startFireAudioLoop)
+		{
+			if(PlayerPrefs.GetString("SoundOn")=="True")
+			{
+				GetComponent<AudioSource>().PlayOneShot(fireSound, 2);
+			}
+			startFireAudioLoop=false;
+			Invoke("startFireAudioLoopTrue",fireSound.length+0.8f);
+		}
 	}
 
 	void startFireAudioLoopTrue()

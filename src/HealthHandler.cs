@@ -157,7 +157,7 @@ public class HealthHandler : MonoBehaviour {
         // At 0.05 or below, the last hit empties the bar exactly instead of pushing it below zero.
         if (healthBarWidth.GetComponent<Image>().fillAmount > 0.05f)
         {
-            GameObject.Find("FPSmain").GetComponent<shakerJS>().shake = 0.35f;
+            GameObject.Find("FPSmain").GetComponent<ShakeScreen>().shake = 0.35f;
             if (healthBarWidth.GetComponent<Image>().fillAmount > 0f)
             {
                 if (PlayerPrefs.GetString("SoundOn") == "True")
@@ -170,7 +170,7 @@ public class HealthHandler : MonoBehaviour {
 
         else if (healthBarWidth.GetComponent<Image>().fillAmount <= 0.05f)
         {
-            GameObject.Find("FPSmain").GetComponent<shakerJS>().shake = 0.35f;
+            GameObject.Find("FPSmain").GetComponent<ShakeScreen>().shake = 0.35f;
             if (healthBarWidth.GetComponent<Image>().fillAmount > 0f)
             {
                 if (PlayerPrefs.GetString("SoundOn") == "True")

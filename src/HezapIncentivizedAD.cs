@@ -17,7 +17,7 @@ public class HezapIncentivizedAD : MonoBehaviour
 							if (temp == "gm")
 
 
-								PlayerPrefs.SetInt ("cash", PlayerPrefs.GetInt ("cash") + 100);
+								PlayerPrefs.SetInt ("TotalCash", PlayerPrefs.GetInt ("TotalCash") + 100);
 							else if (temp == "bstr")
 								PlayerPrefs.SetInt ("boosts", PlayerPrefs.GetInt ("boosts") + 2);
 

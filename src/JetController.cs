@@ -354,7 +354,20 @@ gameObject.GetComponent<Rigidbody>().drag = Mathf.Lerp(gameObject.GetComponent<R
 	public GameObject tyresOff;
 	public void LandingMechanism()
 	{
-
+		// Gear up hides the gear and tyres; gear down shows them. The button icon follows.
+		if (LandGear.activeSelf) {
+			disableTyres ();
+		} else {
+			LandGear.SetActive (true);
+			Ftire.SetActive (true);
+			Rtire.SetActive (true);
+			Ltire.SetActive (true);
+		}
+		tyresOn.SetActive (LandGear.activeSelf);
+		tyresOff.SetActive (!LandGear.activeSelf);
+		if (PlayerPrefs.GetString ("SoundOn") == "True") {
+			LandingGearSound.Play ();
+		}
 	}
 
 	void disableTyres(){

@@ -36,7 +36,13 @@ namespace UnityEngine
 		public static Object Instantiate(Object original) { return Engine.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
-		public static T FindObjectOfType<T>() where T : Object { foreach (GameObject go in Engine.scene) if (go.activeInHierarchy) { T c = go.GetComponent<T>(); if (c != null) return c; } return null; }
+		public static T FindObjectOfType<T>() where T : Object { T[] all = FindObjectsOfType<T>(); return all.Length > 0 ? all[0] : null; }
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			List<T> list = new List<T>();
+			foreach (GameObject go in Engine.scene) if (go.activeInHierarchy) list.AddRange(go.GetComponents<T>());
+			return list.ToArray();
+		}
 	}
 
 	public sealed class GameObject : Object

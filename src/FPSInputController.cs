@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class FPSInputController : MonoBehaviour {
+	// False until the player's first shot in a level.
+	public static bool firstFire;
+	// While this component is disabled (help screens), GunHanddle does not fire.
+}
