@@ -482,6 +482,8 @@ public class StoreController : MonoBehaviour {
 						starsOfReload[k].SetActive(true);
 				}
 			}
+			priceTag.text = ""+priceOfGunItems[gunCounter];
+			nameText.text = ""+gunsNames[gunCounter];
 		}
 
 		if(gunCounter==6)
@@ -503,6 +505,7 @@ public class StoreController : MonoBehaviour {
 				}
 			}
 			priceTag.text = ""+priceOfGunItems[gunCounter];
+			nameText.text = ""+gunsNames[gunCounter];
 		}
 
 		if(gunCounter==7)
@@ -524,6 +527,7 @@ public class StoreController : MonoBehaviour {
 				}
 			}
 			priceTag.text = ""+priceOfGunItems[gunCounter];
+			nameText.text = ""+gunsNames[gunCounter];
 		}
 
 		if(gunCounter==8)
@@ -545,6 +549,7 @@ public class StoreController : MonoBehaviour {
 				}
 			}
 			priceTag.text = ""+priceOfGunItems[gunCounter];
+			nameText.text = ""+gunsNames[gunCounter];
 		}
 
 		if(gunCounter==9)

@@ -33,11 +33,12 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			foreach (GameObject go in scene.ToArray()) go.destroyed = true;
+			foreach (GameObject go in scene.ToArray()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			scene.Clear(); prefabs.Clear(); builders.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear();
 			nextScene = null; building = false; now = 0; loading = null;
 			Time.ResetClock();
 			Input.Reset();
+			GUI.Reset();
 			PlayerPrefs.Reset();
 			Physics.Reset();
 			Records.Clear(); Errors.Clear();

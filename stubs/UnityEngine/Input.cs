@@ -93,6 +93,7 @@ namespace UnityEngine
 			if (!clicks.TryGetValue(frame, out list)) clicks[frame] = list = new List<Vector2>();
 			list.Add(point);
 		}
+		internal static void Reset() { clicks.Clear(); thisFrame.Clear(); }
 		internal static void BeginFrame()
 		{
 			List<Vector2> list;

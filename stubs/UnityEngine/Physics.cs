@@ -192,9 +192,9 @@ namespace UnityEngine
 			if (!hasPath || isStopped || dt <= 0f) return;
 			Vector3 to = target - transform.position;
 			to.y = 0f;
-			float left = to.magnitude - stoppingDistance;
-			if (left <= 0f) return;
-			Vector3 step = to.normalized * Math.Min(speed * dt, left);
+			if (to.magnitude <= stoppingDistance) return;
+			// As in the engine, the step that reaches the stopping radius ends inside it (never past the destination).
+			Vector3 step = to.normalized * Math.Min(speed * dt, to.magnitude);
 			transform.position += step;
 			velocity = step / dt;
 			if (updateRotation && step.sqrMagnitude > 0f) transform.rotation = Quaternion.LookRotation(new Vector3(step.x, 0f, step.z));
