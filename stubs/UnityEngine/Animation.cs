@@ -6,13 +6,11 @@ namespace UnityEngine
 {
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
 	public class AnimationClip : Object
 	{
 		public float length = 1f;
 		public WrapMode wrapMode = WrapMode.Once;
-		public bool legacy = true;
 		public AnimationClip() { name = "clip"; }
 		public AnimationClip(string name, float length, bool loop) { this.name = name; this.length = length; wrapMode = loop ? WrapMode.Loop : WrapMode.Once; }
 	}
@@ -23,7 +21,6 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public float time;
 		public float speed = 1f;
-		public float weight = 1f;
 		public bool enabled;
 		public WrapMode wrapMode;
 		internal int fadedFrame = -1;
@@ -65,7 +62,6 @@ namespace UnityEngine
 			Add(c, newName);
 		}
 		public AnimationState this[string name] { get { AnimationState s; return States.TryGetValue(name, out s) ? s : null; } }
-		public int GetClipCount() { return States.Count; }
 		public bool isPlaying { get { foreach (AnimationState s in States.Values) if (s.enabled) return true; return false; } }
 		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 
@@ -91,7 +87,6 @@ namespace UnityEngine
 			Play(name);
 			if (back) s.time = s.fadedTime;
 		}
-		public void Blend(string name) { Play(name); }
 		public void Stop() { foreach (AnimationState s in States.Values) { s.enabled = false; s.time = 0f; } }
 		public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0f; } }
 		public void Rewind() { foreach (AnimationState s in States.Values) s.time = 0f; }
@@ -125,7 +120,6 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		public float speed = 1f;
-		public bool applyRootMotion;
 		[NonSerialized] Dictionary<string, object> parameters = new Dictionary<string, object>();
 		[NonSerialized] internal float stateTime;
 		public string currentState = "";
@@ -133,9 +127,7 @@ namespace UnityEngine
 		public void SetInteger(string name, int value) { parameters[name] = value; }
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public void SetTrigger(string name) { parameters[name] = true; }
 		public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int i ? i : 0; }
-		public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool b && b; }
 		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float f ? f : 0f; }
 		public void Play(string stateName) { currentState = stateName; stateTime = 0f; }
 		public void Play(string stateName, int layer) { Play(stateName); }

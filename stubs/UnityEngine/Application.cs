@@ -95,8 +95,6 @@ namespace UnityEngine
 		internal static void Reset() { values.Clear(); file = null; }
 
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteAll() { values.Clear(); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { object v; return values.TryGetValue(key, out v) && v is string s ? s : defaultValue; }
 		public static int GetInt(string key) { return GetInt(key, 0); }

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		class PendingInvoke { public MonoBehaviour owner; public string method; public double due; public float repeat; }
+		class PendingInvoke { public MonoBehaviour owner; public string method; public double due; }
 		class PendingDestroy { public Object target; public double due; }
 
 		internal static List<GameObject> scene = new List<GameObject>();
@@ -231,9 +231,9 @@ namespace UnityEngine
 		internal static void Added(Component c) { }
 
 		// Invoke.
-		internal static void AddInvoke(MonoBehaviour b, string method, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour b, string method, float time)
 		{
-			invokes.Add(new PendingInvoke { owner = b, method = method, due = now + time, repeat = repeat });
+			invokes.Add(new PendingInvoke { owner = b, method = method, due = now + time });
 		}
 		internal static void CancelInvoke(MonoBehaviour b, string method) { invokes.RemoveAll(i => i.owner == b && (method == null || i.method == method)); }
 		internal static bool IsInvoking(MonoBehaviour b, string method) { return invokes.Exists(i => i.owner == b && i.method == method); }
@@ -244,7 +244,7 @@ namespace UnityEngine
 			foreach (PendingInvoke i in due)
 			{
 				if (!invokes.Contains(i)) continue;
-				if (i.repeat > 0f) i.due += i.repeat; else invokes.Remove(i);
+				invokes.Remove(i);
 				if (i.owner.destroyed) { invokes.Remove(i); continue; }
 				Call(i.owner, i.method, null, false);
 			}

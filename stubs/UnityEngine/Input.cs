@@ -9,9 +9,6 @@ namespace UnityEngine
 	{
 		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
-		public float deltaTime;
-		public int tapCount;
 		public TouchPhase phase;
 	}
 
@@ -32,7 +29,6 @@ namespace UnityEngine
 		internal static HashSet<string> buttons = new HashSet<string>();
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
-		public static bool multiTouchEnabled = true;
 
 		internal static void Reset()
 		{
@@ -57,10 +53,7 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { int d; return downFrame.TryGetValue(key, out d) && d == Time.frameCount; }
 		public static bool GetKeyUp(KeyCode key) { int u; return upFrame.TryGetValue(key, out u) && u == Time.frameCount; }
 		public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
-		public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
-		public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
-		public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
 		public static bool GetButton(string buttonName) { return buttons.Contains(buttonName); }
 
 		public static Touch[] touches { get { List<Touch> list; return touchesByFrame.TryGetValue(Time.frameCount, out list) ? list.ToArray() : new Touch[0]; } }
@@ -116,6 +109,5 @@ namespace UnityEngine
 		public static void Label(Rect position, Texture image) { }
 		public static void DrawTexture(Rect position, Texture image) { }
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { }
-		public static void Box(Rect position, string text) { }
 	}
 }

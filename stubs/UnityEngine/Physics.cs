@@ -39,22 +39,18 @@ namespace UnityEngine
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
-		public Vector3 relativeVelocity;
 	}
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
 		public float mass = 1f;
 		public float drag;
-		public float angularDrag = 0.05f;
 		public bool isKinematic;
 		public bool useGravity;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void MoveRotation(Quaternion q) { transform.rotation = q; }
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
@@ -68,7 +64,6 @@ namespace UnityEngine
 				default: velocity += force; break;
 			}
 		}
-		public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force)); }
 		internal void Move(float dt)
 		{
 			if (isKinematic) return;
@@ -172,7 +167,6 @@ namespace UnityEngine
 	{
 		public float speed = 3.5f;
 		public float stoppingDistance;
-		public float angularSpeed = 120f;
 		public float acceleration = 8f;
 		public bool updateRotation = true;
 		public bool isStopped;
@@ -184,7 +178,6 @@ namespace UnityEngine
 		public void Stop() { isStopped = true; }
 		public void Stop(bool stopUpdates) { isStopped = true; }
 		public void Resume() { isStopped = false; }
-		public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, target) : 0f; } }
 		public Vector3 velocity { get; private set; }
 		internal void Move(float dt)
 		{

@@ -8,9 +8,6 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60f;
 		public float orthographicSize = 5f;
-		public bool orthographic;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public float depth;
 
 		/// <summary>The enabled camera tagged MainCamera.</summary>
@@ -46,7 +43,6 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
 		public bool playOnAwake = true;
 		[NonSerialized] bool playing;
 		public bool isPlaying { get { return playing; } }
@@ -67,8 +63,6 @@ namespace UnityEngine
 		public struct Particle { public Vector3 position; public Vector3 velocity; public float size; public float lifetime; }
 		public float startSize = 1f;
 		public float startSpeed = 5f;
-		public float emissionRate = 10f;
-		public bool enableEmission = true;
 		public bool loop = true;
 		public bool playOnAwake = true;
 		[NonSerialized] bool playing = true;
@@ -79,7 +73,6 @@ namespace UnityEngine
 		public void Pause() { playing = false; }
 		public void Stop() { playing = false; }
 		public void Clear() { particles = new Particle[0]; }
-		public void Emit(int count) { Particle[] more = new Particle[particles.Length + count]; particles.CopyTo(more, 0); particles = more; }
 		public int GetParticles(Particle[] into) { int n = Math.Min(into.Length, particles.Length); Array.Copy(particles, into, n); return n; }
 		public void SetParticles(Particle[] from, int size) { particles = new Particle[size]; Array.Copy(from, particles, size); }
 	}
@@ -166,8 +159,6 @@ namespace UnityEngine
 	{
 		public static Material skybox;
 		public static Color ambientSkyColor;
-		public static Color ambientLight;
-		public static bool fog;
 	}
 
 	public class Sprite : Object { }

@@ -52,14 +52,9 @@ namespace UnityEngine.UI
 
 	public class Image : Graphic
 	{
-		public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
-		public enum Type { Simple, Sliced, Tiled, Filled }
 		public Sprite sprite;
-		public Sprite overrideSprite;
 		public float fillAmount = 1f;
 		public int fillOrigin;
-		public Type type;
-		public FillMethod fillMethod;
 	}
 
 	public class Selectable : UIBehaviour { public bool interactable = true; }
