@@ -228,8 +228,6 @@ namespace UnityEngine
 			Call(mb, value ? "OnEnable" : "OnDisable", null, false);
 		}
 
-		internal static void Added(Component c) { }
-
 		// Invoke.
 		internal static void AddInvoke(MonoBehaviour b, string method, float time)
 		{
