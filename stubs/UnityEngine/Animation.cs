@@ -23,8 +23,6 @@ namespace UnityEngine
 		public float speed = 1f;
 		public bool enabled;
 		public WrapMode wrapMode;
-		internal int fadedFrame = -1;
-		internal float fadedTime;
 		public float length { get { return clip.length; } }
 		public float normalizedTime { get { return clip.length > 0f ? time / clip.length : 0f; } set { time = value * clip.length; } }
 		internal bool Loops { get { return wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong || wrapMode == WrapMode.ClampForever; } }
@@ -78,14 +76,13 @@ namespace UnityEngine
 		}
 		public void CrossFade(string name) { CrossFade(name, 0.3f, PlayMode.StopSameLayer); }
 		public void CrossFade(string name, float fadeLength) { CrossFade(name, fadeLength, PlayMode.StopSameLayer); }
-		// A state faded out earlier in this frame has not stopped yet: fading back to it keeps its time.
+		// The others fade out: they stop playing but keep their time, so fading back resumes where they were.
 		public void CrossFade(string name, float fadeLength, PlayMode mode)
 		{
-			foreach (AnimationState other in States.Values) if (other.enabled) { other.fadedFrame = Time.frameCount; other.fadedTime = other.time; }
 			AnimationState s = this[name];
-			bool back = s != null && !s.enabled && s.fadedFrame == Time.frameCount;
-			Play(name);
-			if (back) s.time = s.fadedTime;
+			if (s == null) { Play(name); return; }
+			foreach (AnimationState other in States.Values) if (other != s) other.enabled = false;
+			s.enabled = true;
 		}
 		public void Stop() { foreach (AnimationState s in States.Values) { s.enabled = false; s.time = 0f; } }
 		public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0f; } }
