@@ -103,8 +103,8 @@ public class HealthHandler : MonoBehaviour {
 
     void OnEnable()
     {
-        // Each enable counts as one hit. The damage lands 0.2 s later, and the component switches
-        // itself off after 1 s so the next enable registers a new hit.
+        // Each enable counts as one hit. The damage lands 0.2 s later, and the script switches
+        // its object off after 1 s so the next enable registers a new hit.
         Invoke("HitArmour", 0.2f);
 
         Invoke("DisableMe",1f);
@@ -217,6 +217,6 @@ public class HealthHandler : MonoBehaviour {
     }
 
 	void DisableMe(){
-		this.enabled =false;
+		gameObject.SetActive(false);
 	}
 }

@@ -27,9 +27,10 @@ public class Job10_PlayerHealth : EngineTest
 		return h;
 	}
 
+	// As an enemy hits: it switches the decreaser object on.
 	static void Hit(HealthHandler h)
 	{
-		if (h.gameObject.activeSelf) h.enabled = true; else h.gameObject.SetActive(true);
+		h.gameObject.SetActive(true);
 		Engine.Run(1.1f);
 	}
 
