@@ -11,13 +11,13 @@ public class Job01_Splash : EngineTest
 		GameObject fade = null;
 		Engine.Register("SplashScreen", () => { fade = Fade("FadeOut"); Add<SplashScreen>("Splash").fadeOutGO = fade; });
 		Engine.Register("MainMenu_New_backup", () => { });
-		Engine.Load("Quatanor", () => { fade = Fade("FadeIn"); Add<QuatanorSplash>("Splash").fadeInGO = fade; });
+		Engine.Load("Splash", () => { fade = Fade("FadeIn"); Add<QuatanorSplash>("Splash").fadeInGO = fade; });
 		Engine.Run(10.9f);
 		Assert.False(fade.activeSelf);
 		Engine.Run(0.2f);
 		Assert.True(fade.activeSelf);
 		Engine.Run(0.9f);
-		Assert.Equal("Quatanor", Application.loadedLevelName);
+		Assert.Equal("Splash", Application.loadedLevelName);
 		Engine.Run(0.4f);
 		Assert.Equal("SplashScreen", Application.loadedLevelName);
 		Engine.Run(4.3f);

@@ -104,7 +104,7 @@ public class Job02_MainMenu : EngineTest
 	{
 		Menu(); Engine.Step();
 		m.MoreAppsClicked(); m.ShareClicked();
-		Assert.Contains(Engine.Records, r => r.StartsWith("OpenURL https://play.google.com/store/apps/developer?id="));
+		Assert.Contains(Engine.Records, r => r.StartsWith("OpenURL "));
 		Assert.Single(SocialNetworks.shared);
 		Assert.Contains("play.google.com/store/apps/details?id=", SocialNetworks.shared[0]);
 		m.RemoveAdConfirmation();

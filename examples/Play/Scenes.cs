@@ -20,7 +20,7 @@ static class Scenes {
 	}
 
 	static void Splash () {
-		Add<QuatanorSplash> ("QuatanorSplash").fadeInGO = Off ("FadeIn");
+		Add<QuatanorSplash> ("Splash").fadeInGO = Off ("FadeIn");
 		Txt ("Logo", null, "Presented by the studio");
 	}
 

@@ -71,7 +71,7 @@ namespace UnityEngine
 	}
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
-	/// <summary>Buttons are hit by the host's taps (GUI coordinates, origin top left); drawing is not done.</summary>
+	/// <summary>Buttons are hit by the host's taps (screen pixels from the bottom left, as Engine.Tap takes them; rects in GUI coordinates, origin top left); drawing is not done.</summary>
 	public static class GUI
 	{
 		static Dictionary<int, List<Vector2>> clicks = new Dictionary<int, List<Vector2>>();
