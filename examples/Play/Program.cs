@@ -5,10 +5,15 @@ using System.Globalization;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
+using Heyzap;
 
 static class Program {
 
-	const string Usage = "commands: wait S | click NAME | tap X Y | key NAME | slider NAME V | aim NAME | load SCENE | show [WORD] | prefs | quit";
+	const string Usage = "commands: wait S | click NAME | tap X Y [S] | key NAME | axis NAME V | slider NAME V | aim NAME | where NAME | load SCENE | show [WORD] | prefs | quit";
+
+	// What the engine and the service stand-ins record, each printed after the command it came in, behind its word.
+	static List<string>[] outs = { Engine.Records, AdsManager.shown, HeyzapAds.shown, InappPurchases.requested, SocialNetworks.shared };
+	static string[] says = { "", "ad: ", "heyzap ad: ", "purchase ", "shared: " };
 
 	// Arguments: [prefs file] [--new]; the file may also come from SNIPER_PREFS. --new starts with empty prefs.
 	static int Main (string[] args) {
@@ -43,6 +48,7 @@ static class Program {
 			}
 			Console.WriteLine ("> " + line);
 			string scene = Application.loadedLevelName;
+			int[] seen = Array.ConvertAll (outs, o => o.Count);
 			try {
 				if (!Run (line)) {
 					break;
@@ -53,6 +59,14 @@ static class Program {
 				}
 			} catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException) {
 				Console.WriteLine ("? " + Usage);
+			}
+			// Sounds and blits stay out; billing always answers unpaid.
+			for (int k = 0; k < outs.Length; k++) {
+				foreach (string r in outs[k].GetRange (seen[k], outs[k].Count - seen[k])) {
+					if (!r.StartsWith ("Sound ") && !r.StartsWith ("Blit")) {
+						Console.WriteLine ("-> " + says[k] + r + (outs[k] == InappPurchases.requested ? ": not paid" : ""));
+					}
+				}
 			}
 		}
 		if (Application.isQuitting) {
@@ -82,13 +96,26 @@ static class Program {
 			}
 			break;
 		case "tap":
-			// A touch begins in the next frame and ends in the one after.
-			Engine.Tap (Number (words[0]), Number (words[1]));
-			Engine.Step (2);
+			// A touch begins in the next frame and ends in the one after; with S it stays still S seconds before it ends.
+			float x = Number (words[0]), y = Number (words[1]);
+			if (words.Length > 2) {
+				int frames = (int)Math.Round (Number (words[2]) / Engine.StepSeconds);
+				for (int f = 0; f <= frames + 1; f++) {
+					Engine.Touch (x, y, f == 0 ? TouchPhase.Began : f <= frames ? TouchPhase.Stationary : TouchPhase.Ended, 0);
+					Engine.Step ();
+				}
+			} else {
+				Engine.Tap (x, y);
+				Engine.Step (2);
+			}
 			break;
 		case "key":
 			Engine.PressKey ((KeyCode)Enum.Parse (typeof (KeyCode), rest, true));
 			Engine.Step (2);
+			break;
+		case "axis":
+			// Kept until set again.
+			Engine.SetAxis (words[0], Number (words[1]));
 			break;
 		case "slider":
 			int cut = rest.LastIndexOf (' ');
@@ -105,6 +132,12 @@ static class Program {
 				Camera.main.transform.LookAt (mark.transform.position);
 			} else if (mark != null) {
 				Console.WriteLine ("no main camera in this scene");
+			}
+			break;
+		case "where":
+			GameObject w = Find (rest);
+			if (w != null) {
+				Console.WriteLine (rest + " at " + w.transform.position);
 			}
 			break;
 		case "load":
