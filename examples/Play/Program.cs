@@ -114,8 +114,9 @@ static class Program {
 			Engine.Step (2);
 			break;
 		case "axis":
-			// Kept until set again.
+			// Kept until set again. The jet reads the axes off a phone only, so from here on the host plays as the editor.
 			Engine.SetAxis (words[0], Number (words[1]));
+			Application.platform = RuntimePlatform.WindowsEditor;
 			break;
 		case "slider":
 			int cut = rest.LastIndexOf (' ');
