@@ -114,6 +114,19 @@ public class Job06_MissionMap : EngineTest
 		Assert.True(panel.activeSelf && upper.activeSelf);
 	}
 
+	[Fact]
+	public void HeldPressDragsTheMap()
+	{
+		GameObject cam = Make("Main Camera", null, "MainCamera");
+		cam.AddComponent<Camera>();
+		Add<TM>("Map");
+		Engine.HoldKey(KeyCode.Mouse0, true);
+		Engine.Step();
+		Input.mousePosition = new Vector3(100, 40, 0);
+		Engine.Step();
+		Assert.True(cam.transform.position == new Vector3(-5, 0, -2));
+	}
+
 	[Theory]
 	[InlineData(0)]
 	[InlineData(2)]

@@ -168,6 +168,7 @@ public class Job11_EnemyBehaviour : LevelTest
 		GameController.isGameOver = true;
 		Engine.Run(7);
 		Near(m, p2, 1);
+		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
@@ -249,7 +250,10 @@ public class Job11_EnemyBehaviour : LevelTest
 		PlayerPrefs.SetString("SoundOn", "True");
 		GameObject dog = Actor("Dog", 0, 0);
 		dog.GetComponent<NavMeshAgent>().stoppingDistance = 0.25f; dog.GetComponent<AudioSource>().enabled = false;
-		dog.AddComponent<hoMove>().enabled = false;
+		hoMove attack = dog.AddComponent<hoMove>();
+		attack.enabled = false;
+		attack.pathContainer = Add<PathManager>("AttackPath");
+		GameObject end = At("AttackEnd", 7, 18, attack.pathContainer.gameObject);
 		DogFollowAI ai = dog.AddComponent<DogFollowAI>();
 		ai.target = At("Master", 0, 10); ai.attackPathStart = At("PathStart", 7, 10);
 		ai.walkAnim = Clip("walk"); ai.idleAnim = Clip("idle"); ai.runAnim = Clip("run"); ai.barkAnim = Clip("bark"); ai.attakAnim = Clip("attack");
@@ -277,6 +281,8 @@ public class Job11_EnemyBehaviour : LevelTest
 		Assert.NotNull(dog.GetComponent<DogFollowAI>());
 		Engine.Run(1);
 		Assert.Null(dog.GetComponent<DogFollowAI>());
+		Engine.Run(1);
+		Near(dog, end, 0.3f);
 	}
 
 	[Fact]
@@ -342,5 +348,6 @@ public class Job11_EnemyBehaviour : LevelTest
 		Engine.Run(3);
 		Assert.InRange(car.transform.position.z, 7f, 7.2f);
 		Assert.True(car.GetComponent<NavMeshAgent>().isStopped);
+		Assert.Empty(Engine.Errors);
 	}
 }

@@ -200,10 +200,15 @@ public class Job17_JetFlight : EngineTest
 		FlaresActivation f = Add<FlaresActivation>("Jet");
 		f.Flares = Add<ParticleSystem>("Flares");
 		f.Flares2 = Add<ParticleSystem>("Flares2");
+		f.Flares.playOnAwake = false;
 		GameObject far = Make("Far", null, "missile"), near = Make("Near", null, "missile");
-		near.transform.position = new Vector3(0, 0, 60);
+		near.transform.position = new Vector3(0, 0, 90);
 		far.transform.position = new Vector3(0, 0, 200);
+		Engine.Step();
+		Assert.False(f.Flares.isPlaying);
+		near.transform.position = new Vector3(0, 0, 60);
 		Engine.Run(2.2f);
+		Assert.True(f.Flares.isPlaying);
 		Assert.Equal("Bullet", near.tag);
 		Assert.Equal("missile", far.tag);
 		Assert.True(f.Flares2.isPlaying);

@@ -58,9 +58,9 @@ public class Job18_ImageEffects : EngineTest
 		type.GetField("angle").SetValue(e, 90f);
 		Engine.Step();
 		Material m = Mat(e);
-		Assert.Equal(Mathf.PI / 2, m.GetFloat("_Angle"), 4);
-		Vector4 cr = m.GetVector("_CenterRadius");
-		Assert.Equal(new[] { 0.5f, 0.5f, radius, radius }, new[] { cr.x, cr.y, cr.z, cr.w });
+		Assert.Equal(90f, m.GetFloat("angle"));
+		Vector4 c = m.GetVector("center"), r = m.GetVector("radius");
+		Assert.Equal(new[] { 0.5f, 0.5f, radius, radius }, new[] { c.x, c.y, r.x, r.y });
 		Assert.Equal(new[] { "Blit Distort" }, Engine.Records);
 	}
 }

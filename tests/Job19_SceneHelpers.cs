@@ -123,14 +123,15 @@ public class Job19_SceneHelpers : EngineTest
 		Transform parent = At(Make("Parent").transform, 5, 0, 0);
 		Transform c1 = Add<NullTheParent>("C1", parent.gameObject).transform, c2 = Add<ImpEnemyTasks>("C2", parent.gameObject).transform;
 		At(c1, 6, 0, 0);
-		GameObject keep = Add<DontDestroy>("Keep").gameObject, copy = Add<DontDestroy>("Copy").gameObject;
+		GameObject keep = Add<DontDestroy>("Keep").gameObject, copy = Add<DontDestroy>("Copy").gameObject, fake2 = Make("Fake2");
+		copy.AddComponent<deleteFakeEnemy>().myFake = fake2;
 		GameObject reuse = Add<ReusableAsset>("Reuse").gameObject;
 		FirstSet fs = Add<FirstSet>("Trigger");
 		fs.gameObject.AddComponent<SphereCollider>().isTrigger = true;
 		fs.enemy1 = Make("E1"); fs.enemy2 = Make("E2");
 		fs.enemy1.SetActive(false); fs.enemy2.SetActive(false);
 		Engine.Step();
-		Assert.True(fake == null && copy == null && keep != null);
+		Assert.True(fake == null && copy == null && keep != null && fake2 != null);
 		Assert.True(c1.parent == null && c2.parent == null);
 		Assert.Equal(6, c1.position.x);
 		Assert.False(fs.enemy1.activeSelf);

@@ -9,21 +9,33 @@ public class hoMove : MonoBehaviour {
 	public bool isStopAtFifthPoint;
 	// The waypoint being approached; past the last one the object stays where it is.
 	public int currentPoint;
+	// The mover's own place along the path, taken from the object when it is switched on or given a new path.
+	PathManager path;
+	Vector3 place;
+
+	void OnEnable () {
+		path = pathContainer;
+		place = transform.position;
+	}
 
 	void Update () {
 		if (!pathContainer) {
 			return;
 		}
+		if (pathContainer != path) {
+			OnEnable();
+		}
 		Transform[] points = pathContainer.waypoints;
+		transform.position = place;
 		if (currentPoint >= points.Length) {
 			return;
 		}
 		Vector3 target = points[currentPoint].position;
-		if (Vector3.Distance(transform.position, target) > 0.01f) {
+		if (Vector3.Distance(place, target) > 0.01f) {
 			transform.LookAt(target);
-			transform.position = Vector3.MoveTowards(transform.position, target, speed * Time.deltaTime);
+			transform.position = place = Vector3.MoveTowards(place, target, speed * Time.deltaTime);
 		}
-		if (Vector3.Distance(transform.position, target) <= 0.01f && !(isStopAtFifthPoint && currentPoint == 4)) {
+		if (Vector3.Distance(place, target) <= 0.01f && !(isStopAtFifthPoint && currentPoint == 4)) {
 			currentPoint++;
 		}
 	}

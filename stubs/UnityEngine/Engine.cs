@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		class PendingInvoke { public MonoBehaviour owner; public string method; public double due; }
+		class PendingInvoke { public MonoBehaviour owner; public string method; public double due; public bool early; }
 		class PendingDestroy { public Object target; public double due; }
 
 		internal static List<GameObject> scene = new List<GameObject>();
@@ -20,6 +20,7 @@ namespace UnityEngine
 		static Dictionary<Type, Dictionary<string, MethodInfo>> methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 		static string nextScene;
 		internal static bool building;
+		static bool waking;
 		internal static double now;
 		internal static AsyncOperation loading;
 
@@ -71,8 +72,9 @@ namespace UnityEngine
 		{
 			Time.Advance(StepSeconds);
 			WakeAll();
+			RunInvokes(true);
 			Broadcast("Update");
-			RunInvokes();
+			RunInvokes(false);
 			RunCoroutines();
 			Physics.Simulate(Time.deltaTime);
 			Animation.AdvanceAll(Time.deltaTime);
@@ -84,11 +86,13 @@ namespace UnityEngine
 			EndOfFrame();
 		}
 
-		// Awake and OnEnable for what has not woken yet, then Start before the first Update.
+		// Awake and OnEnable for what has not woken yet and is still there and active, then Start before the first Update.
 		static void WakeAll()
 		{
-			foreach (MonoBehaviour b in Behaviours(false)) if (!b.awoken) Wake(b);
+			waking = true;
+			foreach (MonoBehaviour b in Behaviours(false)) if (!b.awoken && !b.destroyed && b.gameObject.activeInHierarchy) Wake(b);
 			foreach (MonoBehaviour b in Behaviours(true)) if (!b.started) { b.started = true; Call(b, "Start", null, false); }
+			waking = false;
 		}
 		static void Wake(MonoBehaviour b)
 		{
@@ -228,16 +232,16 @@ namespace UnityEngine
 			Call(mb, value ? "OnEnable" : "OnDisable", null, false);
 		}
 
-		// Invoke.
+		// Invoke. One with no delay made while waking runs before this frame's Update, the others after it.
 		internal static void AddInvoke(MonoBehaviour b, string method, float time)
 		{
-			invokes.Add(new PendingInvoke { owner = b, method = method, due = now + time });
+			invokes.Add(new PendingInvoke { owner = b, method = method, due = now + time, early = waking && time <= 0f });
 		}
 		internal static void CancelInvoke(MonoBehaviour b, string method) { invokes.RemoveAll(i => i.owner == b && (method == null || i.method == method)); }
 		internal static bool IsInvoking(MonoBehaviour b, string method) { return invokes.Exists(i => i.owner == b && i.method == method); }
-		static void RunInvokes()
+		static void RunInvokes(bool earlyOnly)
 		{
-			List<PendingInvoke> due = invokes.FindAll(i => i.due <= now + 1e-6);
+			List<PendingInvoke> due = invokes.FindAll(i => i.due <= now + 1e-6 && (i.early || !earlyOnly));
 			due.Sort((a, b) => a.due.CompareTo(b.due));
 			foreach (PendingInvoke i in due)
 			{
@@ -430,7 +434,6 @@ namespace UnityEngine
 		public static void PressKey(KeyCode key) { Input.Press(key, Time.frameCount + 1); }
 		public static void HoldKey(KeyCode key, bool held) { Input.Hold(key, held, Time.frameCount + 1); }
 		public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
-		public static void SetButton(string button, bool held) { if (held) Input.buttons.Add(button); else Input.buttons.Remove(button); }
 		/// <summary>A touch at a screen point (origin bottom left): begins in the next frame, ends in the one after; GUI buttons under it fire.</summary>
 		public static void Tap(float x, float y)
 		{

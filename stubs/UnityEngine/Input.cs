@@ -26,13 +26,12 @@ namespace UnityEngine
 		static Dictionary<KeyCode, int> upFrame = new Dictionary<KeyCode, int>();
 		static Dictionary<int, List<Touch>> touchesByFrame = new Dictionary<int, List<Touch>>();
 		internal static Dictionary<string, float> axes = new Dictionary<string, float>();
-		internal static HashSet<string> buttons = new HashSet<string>();
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
 
 		internal static void Reset()
 		{
-			downFrame.Clear(); upFrame.Clear(); touchesByFrame.Clear(); axes.Clear(); buttons.Clear();
+			downFrame.Clear(); upFrame.Clear(); touchesByFrame.Clear(); axes.Clear();
 			mousePosition = Vector3.zero; acceleration = Vector3.zero;
 		}
 		internal static void Press(KeyCode key, int frame) { downFrame[key] = frame; upFrame[key] = frame + 1; }
@@ -54,7 +53,8 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) { int u; return upFrame.TryGetValue(key, out u) && u == Time.frameCount; }
 		public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
-		public static bool GetButton(string buttonName) { return buttons.Contains(buttonName); }
+		/// <summary>Fire1 is the primary mouse button, which the host's taps press too.</summary>
+		public static bool GetButton(string buttonName) { return buttonName == "Fire1" && GetMouseButton(0); }
 
 		public static Touch[] touches { get { List<Touch> list; return touchesByFrame.TryGetValue(Time.frameCount, out list) ? list.ToArray() : new Touch[0]; } }
 		public static int touchCount { get { return touches.Length; } }

@@ -65,10 +65,11 @@ namespace UnityEngine
 		public float startSpeed = 5f;
 		public bool loop = true;
 		public bool playOnAwake = true;
-		[NonSerialized] bool playing = true;
+		[NonSerialized] bool? playing;
 		[NonSerialized] Particle[] particles = new Particle[0];
 		public int particleCount { get { return particles.Length; } }
-		public bool isPlaying { get { return playing; } }
+		/// <summary>Follows playOnAwake until Play or Stop is called.</summary>
+		public bool isPlaying { get { return playing ?? playOnAwake; } }
 		public void Play() { playing = true; }
 		public void Pause() { playing = false; }
 		public void Stop() { playing = false; }
@@ -100,21 +101,12 @@ namespace UnityEngine
 		public void SetVector(string propertyName, Vector4 value) { properties[propertyName] = value; }
 		public Vector4 GetVector(string propertyName) { object v; return properties.TryGetValue(propertyName, out v) && v is Vector4 f ? f : new Vector4(); }
 		public void SetColor(string propertyName, Color value) { properties[propertyName] = value; }
-		public void SetMatrix(string propertyName, Matrix4x4 value) { properties[propertyName] = value; }
-		public Matrix4x4 GetMatrix(string propertyName) { object v; return properties.TryGetValue(propertyName, out v) && v is Matrix4x4 m ? m : Matrix4x4.identity; }
 	}
 
 	public struct Vector4
 	{
 		public float x, y, z, w;
 		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-	}
-
-	/// <summary>Rows of a 4x4 matrix, as set on materials; only rotations about Z are built.</summary>
-	public struct Matrix4x4
-	{
-		public float m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33;
-		public static Matrix4x4 identity { get { return new Matrix4x4 { m00 = 1f, m11 = 1f, m22 = 1f, m33 = 1f }; } }
 	}
 
 	public class Renderer : Component
