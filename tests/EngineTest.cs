@@ -5,13 +5,21 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts from a reset engine, with prefs in memory only; scenes are built with the helpers below.</summary>
-public abstract class EngineTest
+/// <summary>Each test starts from a reset engine, with prefs in memory only, and fails when a script raised an error
+/// (unless it expects one); scenes are built with the helpers below.</summary>
+public abstract class EngineTest : System.IDisposable
 {
+	protected bool errorsExpected;
+
 	protected EngineTest()
 	{
 		Engine.LogToConsole = false;
 		Engine.Reset();
+	}
+
+	public void Dispose()
+	{
+		Assert.True(errorsExpected || Engine.Errors.Count == 0, string.Join("\n", Engine.Errors));
 	}
 
 	/// <summary>A new object, optionally under a parent, with the given tag.</summary>

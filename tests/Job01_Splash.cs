@@ -28,7 +28,6 @@ public class Job01_Splash : EngineTest
 		Assert.Equal("SplashScreen", Application.loadedLevelName);
 		Engine.Run(0.4f);
 		Assert.Equal("MainMenu_New_backup", Application.loadedLevelName);
-		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]

@@ -52,7 +52,6 @@ public class Job02_MainMenu : EngineTest
 		Engine.Step();
 		m.LoadStore();
 		Assert.Equal(new[] { "banner", "admob interstitial", "banner" }, AdsManager.shown);
-		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
@@ -71,6 +70,7 @@ public class Job02_MainMenu : EngineTest
 		Assert.True(m.SoundOnGO.activeSelf && !m.SoundOffGO.activeSelf);
 		Assert.Single(Engine.Records);
 		Engine.Reset(); AdsManager.shown.Clear();
+		Engine.Register("Store", () => { });
 		PlayerPrefs.SetString("SoundOn", "False"); PlayerPrefs.SetString("MusicOn", "False"); PlayerPrefs.SetString("AdsFree", "True");
 		Menu(); Engine.Step();
 		m.LoadStore();

@@ -91,7 +91,6 @@ public class Job03_WeaponStore : EngineTest
 		Assert.True(s.fadeOutgameobject.activeSelf);
 		Engine.Run(1.1f);
 		Assert.Equal("MissionSelection", Application.loadedLevelName);
-		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]

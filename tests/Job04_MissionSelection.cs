@@ -51,7 +51,6 @@ public class Job04_MissionSelection : EngineTest
 		Assert.Equal(sounds, Engine.Records.Count);
 		Engine.Step();
 		Assert.Equal("Level2", Application.loadedLevelName);
-		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]

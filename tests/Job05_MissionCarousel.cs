@@ -56,7 +56,6 @@ public class Job05_MissionCarousel : EngineTest
 		Assert.Equal(0.6f, c.LoadingBar.rectTransform.localScale.x, 3);
 		Engine.Step();
 		Assert.Equal("Level3", Application.loadedLevelName);
-		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]

@@ -62,7 +62,6 @@ public class Job08_LevelStart : EngineTest
 		Assert.Equal("Shoot.", t.AllText.text);
 		Assert.NotNull(GameObject.Find("VP2"));
 		Assert.InRange(bar.localScale.x, 0.35f, 0.37f);
-		Assert.Empty(Engine.Errors);
 	}
 
 	[Theory]

@@ -82,7 +82,6 @@ public class Job09_Shooting : EngineTest
 		Engine.Step();
 		Assert.Equal("true", PlayerPrefs.GetString("level1Clear"));
 		Assert.NotNull(GameObject.Find("Complete"));
-		Assert.Empty(Engine.Errors);
 	}
 
 	[Theory]

@@ -67,7 +67,6 @@ public class Job10_PlayerHealth : EngineTest
 		Assert.Equal(0f, bar.fillAmount);
 		Assert.True(GameObject.Find("Blood") && GameObject.Find("Failed"));
 		Assert.Contains("Sound hurt", Engine.Records);
-		Assert.Empty(Engine.Errors);
 	}
 
 	[Theory]

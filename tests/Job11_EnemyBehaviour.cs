@@ -47,6 +47,7 @@ public abstract class LevelTest : EngineTest
 		ai.StaticAnimations = new[] { Clip("idle") };
 		ai.walkAnim = Clip("walk"); ai.runAnim = Clip("run"); ai.fireAnim = Clip("fire"); ai.SittingLookingAround = Clip("sit");
 		ai.patrolPointDist = 1;
+		ai.firePos = At("FirePos", go.transform.position.x, go.transform.position.z);
 		ai.patrolPointLeastDelay = ai.patrolPointMostDelay = 1;
 		ai.fireSound = new AudioClip("enemyShot", 1.2f);
 		FiringScript fs = go.AddComponent<FiringScript>();
@@ -168,7 +169,6 @@ public class Job11_EnemyBehaviour : LevelTest
 		GameController.isGameOver = true;
 		Engine.Run(7);
 		Near(m, p2, 1);
-		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
@@ -288,6 +288,7 @@ public class Job11_EnemyBehaviour : LevelTest
 	[Fact]
 	public void ActivatorsReplaceTheDead()
 	{
+		At("Player", 0, -30);
 		GameObject[] crowd = Enumerable.Range(0, 7).Select(i => Make("Enemy" + i, null, "EnemyRoot")).ToArray();
 		GameObject first = Make("First 3 Instantiater"), second = Hidden("second 3 Instantiater");
 		GameObject wave1 = Hidden("Wave1"), wave2 = Hidden("Wave2");
@@ -348,6 +349,5 @@ public class Job11_EnemyBehaviour : LevelTest
 		Engine.Run(3);
 		Assert.InRange(car.transform.position.z, 7f, 7.2f);
 		Assert.True(car.GetComponent<NavMeshAgent>().isStopped);
-		Assert.Empty(Engine.Errors);
 	}
 }

@@ -173,6 +173,7 @@ public class Job12_Objectives : LevelTest
 	[InlineData(false)]
 	public void HostageShotUnlessGuardDead(bool guardAlive)
 	{
+		At("Player", 0, -30);
 		GameObject guard = Actor("Guard", 0, 5), hostage = Actor("Hostage", 0, 0, "Untagged");
 		EnemypetrolAI gp = Patrol(guard, guard);
 		gp.enabled = false;
@@ -234,7 +235,7 @@ public class Job12_Objectives : LevelTest
 		GameObject t1 = At("T1", 0, 30, null, 4);
 		t1.tag = "HelIForwardPoint";
 		t1.AddComponent<SphereCollider>().radius = 2;
-		fly.targetPoints = new[] { At("T0", 0, 10, null, 4), t1 };
+		fly.targetPoints = new[] { At("T0", 0, 10, null, 4), t1, At("T2", 0, 60, null, 4) };
 		fly.heliMovmentSpeed = 5; fly.BaseCommanderInfo = Hidden("BaseCommanderInfo");
 		Mover(runner, 5, At("R0", 0, 3));
 		SoldierReachHeli reach = runner.AddComponent<SoldierReachHeli>();

@@ -51,9 +51,10 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { int d, u; return downFrame.TryGetValue(key, out d) && upFrame.TryGetValue(key, out u) && d <= Time.frameCount && Time.frameCount < u; }
 		public static bool GetKeyDown(KeyCode key) { int d; return downFrame.TryGetValue(key, out d) && d == Time.frameCount; }
 		public static bool GetKeyUp(KeyCode key) { int u; return upFrame.TryGetValue(key, out u) && u == Time.frameCount; }
-		public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
+		/// <summary>A touch presses the primary button too.</summary>
+		public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button) || button == 0 && touchCount > 0; }
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
-		/// <summary>Fire1 is the primary mouse button, which the host's taps press too.</summary>
+		/// <summary>Fire1 is the primary mouse button.</summary>
 		public static bool GetButton(string buttonName) { return buttonName == "Fire1" && GetMouseButton(0); }
 
 		public static Touch[] touches { get { List<Touch> list; return touchesByFrame.TryGetValue(Time.frameCount, out list) ? list.ToArray() : new Touch[0]; } }
