@@ -63,8 +63,6 @@ namespace UnityEngine
 		public bool isPlaying { get { foreach (AnimationState s in States.Values) if (s.enabled) return true; return false; } }
 		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 
-		public bool Play() { return clip != null && Play(clip.name); }
-		public bool Play(PlayMode mode) { return Play(); }
 		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
 		public bool Play(string name, PlayMode mode)
 		{
@@ -74,8 +72,6 @@ namespace UnityEngine
 			s.enabled = true;
 			return true;
 		}
-		public void CrossFade(string name) { CrossFade(name, 0.3f, PlayMode.StopSameLayer); }
-		public void CrossFade(string name, float fadeLength) { CrossFade(name, fadeLength, PlayMode.StopSameLayer); }
 		// The others fade out: they stop playing but keep their time, so fading back resumes where they were.
 		public void CrossFade(string name, float fadeLength, PlayMode mode)
 		{
@@ -85,9 +81,6 @@ namespace UnityEngine
 			s.enabled = true;
 		}
 		public void Stop() { foreach (AnimationState s in States.Values) { s.enabled = false; s.time = 0f; } }
-		public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0f; } }
-		public void Rewind() { foreach (AnimationState s in States.Values) s.time = 0f; }
-		public void Rewind(string name) { AnimationState s = this[name]; if (s != null) s.time = 0f; }
 
 		internal void Advance(float dt)
 		{
@@ -107,7 +100,6 @@ namespace UnityEngine
 				foreach (Component c in go.components.ToArray())
 				{
 					if (c is Animation a && a.enabled && !a.destroyed) a.Advance(dt);
-					else if (c is Animator an && an.enabled && !an.destroyed) an.stateTime += dt * an.speed;
 				}
 			}
 		}
@@ -118,16 +110,11 @@ namespace UnityEngine
 	{
 		public float speed = 1f;
 		[NonSerialized] Dictionary<string, object> parameters = new Dictionary<string, object>();
-		[NonSerialized] internal float stateTime;
 		public string currentState = "";
 
 		public void SetInteger(string name, int value) { parameters[name] = value; }
 		public void SetBool(string name, bool value) { parameters[name] = value; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
 		public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int i ? i : 0; }
-		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float f ? f : 0f; }
-		public void Play(string stateName) { currentState = stateName; stateTime = 0f; }
-		public void Play(string stateName, int layer) { Play(stateName); }
-		public void Play(string stateName, int layer, float normalizedTime) { Play(stateName); }
+		public void Play(string stateName) { currentState = stateName; }
 	}
 }

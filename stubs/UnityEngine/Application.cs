@@ -32,12 +32,10 @@ namespace UnityEngine
 		readonly string scene;
 		public float progress;
 		public bool isDone;
-		public bool allowSceneActivation = true;
 		internal AsyncOperation(string scene) { this.scene = scene; }
 		internal void Tick()
 		{
 			if (progress < 0.9f) { progress = Math.Min(0.9f, progress + 0.3f); return; }
-			if (!allowSceneActivation) return;
 			progress = 1f; isDone = true;
 			Engine.RequestScene(scene);
 		}
@@ -47,21 +45,15 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1f;
 		public static float deltaTime;
-		public static float unscaledDeltaTime;
 		public static float fixedDeltaTime = 0.02f;
-		public static float timeSinceLevelLoad;
-		public static float realtimeSinceStartup;
 		public static int frameCount;
 		public static float time { get { return (float)Engine.now; } }
-		internal static void ResetClock() { timeScale = 1f; deltaTime = 0f; unscaledDeltaTime = 0f; fixedDeltaTime = 0.02f; timeSinceLevelLoad = 0f; realtimeSinceStartup = 0f; frameCount = 0; }
+		internal static void ResetClock() { timeScale = 1f; deltaTime = 0f; fixedDeltaTime = 0.02f; frameCount = 0; }
 		internal static void Advance(float step)
 		{
 			frameCount++;
-			unscaledDeltaTime = step;
-			realtimeSinceStartup += step;
 			deltaTime = step * timeScale;
 			Engine.now += deltaTime;
-			timeSinceLevelLoad += deltaTime;
 		}
 	}
 
@@ -77,7 +69,6 @@ namespace UnityEngine
 	public static class SystemInfo
 	{
 		public static bool supportsImageEffects = true;
-		public static bool supportsRenderTextures = true;
 	}
 
 	/// <summary>Saved preferences: in memory, written to a file by Save and read back when the path is set.</summary>
@@ -99,11 +90,8 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue) { object v; return values.TryGetValue(key, out v) && v is string s ? s : defaultValue; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int i ? i : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { object v; return values.TryGetValue(key, out v) && v is float f ? f : defaultValue; }
 		public static void SetString(string key, string value) { values[key] = value ?? ""; }
 		public static void SetInt(string key, int value) { values[key] = value; }
-		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static IEnumerable<KeyValuePair<string, object>> All() { return new SortedDictionary<string, object>(values); }
 
 		public static void Save()
@@ -112,8 +100,8 @@ namespace UnityEngine
 			List<string> lines = new List<string>();
 			foreach (KeyValuePair<string, object> kv in values)
 			{
-				string kind = kv.Value is int ? "i" : kv.Value is float ? "f" : "s";
-				string text = kv.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
+				string kind = kv.Value is int ? "i" : "s";
+				string text = Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
 				lines.Add(kind + "\t" + Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(text));
 			}
 			File.WriteAllLines(file, lines);
@@ -126,7 +114,6 @@ namespace UnityEngine
 				if (p.Length != 3) continue;
 				string key = Uri.UnescapeDataString(p[1]), text = Uri.UnescapeDataString(p[2]);
 				if (p[0] == "i") values[key] = int.Parse(text, CultureInfo.InvariantCulture);
-				else if (p[0] == "f") values[key] = float.Parse(text, CultureInfo.InvariantCulture);
 				else values[key] = text;
 			}
 		}
@@ -139,8 +126,6 @@ namespace UnityEngine
 		public static void Register(string path, Object asset) { registered[path] = asset; }
 		internal static void Clear() { registered.Clear(); }
 		public static Object Load(string path) { Object o; return registered.TryGetValue(path, out o) ? o : null; }
-		public static Object Load(string path, Type type) { Object o = Load(path); return o != null && type.IsInstanceOfType(o) ? o : null; }
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 	}
 
 	public static class Debug
@@ -150,7 +135,6 @@ namespace UnityEngine
 		public static void LogError(object message) { Engine.Errors.Add(Convert.ToString(message)); Log(message); }
 		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
 }

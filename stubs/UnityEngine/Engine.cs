@@ -45,7 +45,7 @@ namespace UnityEngine
 			Records.Clear(); Errors.Clear();
 			Application.loadedLevelName = ""; Application.platform = RuntimePlatform.Android; Application.quitRequested = false;
 			Screen.width = 1280; Screen.height = 720;
-			SystemInfo.supportsImageEffects = true; SystemInfo.supportsRenderTextures = true;
+			SystemInfo.supportsImageEffects = true;
 			Resources.Clear();
 			AudioListener.pause = false;
 			Random.InitState(1);
@@ -148,7 +148,6 @@ namespace UnityEngine
 			destroys.RemoveAll(d => d.target.destroyed);
 			loading = null;
 			Application.loadedLevelName = sceneName;
-			Time.timeSinceLevelLoad = 0f;
 			building = true;
 			try { build(); }
 			finally { building = false; }
@@ -237,8 +236,7 @@ namespace UnityEngine
 		{
 			invokes.Add(new PendingInvoke { owner = b, method = method, due = now + time, early = waking && time <= 0f });
 		}
-		internal static void CancelInvoke(MonoBehaviour b, string method) { invokes.RemoveAll(i => i.owner == b && (method == null || i.method == method)); }
-		internal static bool IsInvoking(MonoBehaviour b, string method) { return invokes.Exists(i => i.owner == b && i.method == method); }
+		internal static void CancelInvoke(MonoBehaviour b, string method) { invokes.RemoveAll(i => i.owner == b && i.method == method); }
 		static void RunInvokes(bool earlyOnly)
 		{
 			List<PendingInvoke> due = invokes.FindAll(i => i.due <= now + 1e-6 && (i.early || !earlyOnly));
@@ -261,10 +259,6 @@ namespace UnityEngine
 			Advance(co);
 			if (!co.done) coroutines.Add(co);
 			return co;
-		}
-		internal static void StopCoroutines(MonoBehaviour b, object which)
-		{
-			coroutines.RemoveAll(c => c.owner == b && (which == null || c == which || c.stack.Contains(which as IEnumerator)));
 		}
 		static void Advance(Coroutine co)
 		{

@@ -62,15 +62,11 @@ namespace UnityEngine
 		public static Touch GetTouch(int index) { return touches[index]; }
 	}
 
-	public class GUIStyle { public int fontSize; public Font font; public GUIStyle() { } public GUIStyle(GUIStyle other) { fontSize = other.fontSize; font = other.font; } }
-	public class GUIContent { public string text; public Texture image; public GUIContent(string text) { this.text = text; } public GUIContent(Texture image) { this.image = image; } }
+	public class GUIStyle { public int fontSize; }
 	public class GUISkin : Object
 	{
 		public GUIStyle[] customStyles = new GUIStyle[0];
-		public GUIStyle label = new GUIStyle(), button = new GUIStyle(), box = new GUIStyle();
-		public Font font;
 	}
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
 	/// <summary>Buttons are hit by the host's taps (screen pixels from the bottom left, as Engine.Tap takes them; rects in GUI coordinates, origin top left); drawing is not done.</summary>
 	public static class GUI
@@ -78,8 +74,6 @@ namespace UnityEngine
 		static Dictionary<int, List<Vector2>> clicks = new Dictionary<int, List<Vector2>>();
 		static List<Vector2> thisFrame = new List<Vector2>();
 		public static GUISkin skin = new GUISkin();
-		public static Color color = Color.white;
-		public static int depth;
 
 		internal static void AddClick(int frame, Vector2 point)
 		{
@@ -101,14 +95,7 @@ namespace UnityEngine
 		}
 		public static bool Button(Rect position, string text) { return Hit(position); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Hit(position); }
-		public static bool Button(Rect position, Texture image) { return Hit(position); }
-		public static bool Button(Rect position, Texture image, GUIStyle style) { return Hit(position); }
-		public static bool Button(Rect position, GUIContent content) { return Hit(position); }
-		public static bool Button(Rect position, GUIContent content, GUIStyle style) { return Hit(position); }
 		public static void Label(Rect position, string text) { }
-		public static void Label(Rect position, string text, GUIStyle style) { }
-		public static void Label(Rect position, Texture image) { }
 		public static void DrawTexture(Rect position, Texture image) { }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { }
 	}
 }

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
 	/// <summary>A sphere of radius around its transform.</summary>
 	public class Collider : Component
 	{
@@ -16,9 +14,6 @@ namespace UnityEngine
 		internal bool Live { get { return enabled && !destroyed && !owner.prefab && owner.activeInHierarchy; } }
 	}
 	public class SphereCollider : Collider { }
-	public class BoxCollider : Collider { }
-	public class CapsuleCollider : Collider { }
-	public class MeshCollider : Collider { }
 
 	public struct RaycastHit
 	{
@@ -27,47 +22,27 @@ namespace UnityEngine
 		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
 	}
 
-	public struct ContactPoint { public Vector3 point; public Vector3 normal; public Collider otherCollider; }
+	public struct ContactPoint { public Vector3 point; }
 
 	public class Collision
 	{
 		public Collider collider;
 		public ContactPoint[] contacts;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1f;
 		public float drag;
-		public bool isKinematic;
-		public bool useGravity;
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+		public Vector3 position { get { return transform.position; } }
 		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
-			if (isKinematic) return;
-			switch (mode)
-			{
-				case ForceMode.Force: velocity += force * (Time.fixedDeltaTime / mass); break;
-				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-				case ForceMode.Impulse: velocity += force / mass; break;
-				default: velocity += force; break;
-			}
-		}
+		/// <summary>A force on a body of mass 1 for one fixed step.</summary>
+		public void AddForce(Vector3 force) { velocity += force * Time.fixedDeltaTime; }
 		internal void Move(float dt)
 		{
-			if (isKinematic) return;
-			if (useGravity) velocity += Physics.gravity * dt;
 			velocity *= Mathf.Clamp01(1f - drag * dt);
 			transform.position += velocity * dt;
 		}
@@ -75,15 +50,11 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
-		internal static void Reset() { touching.Clear(); gravity = new Vector3(0f, -9.81f, 0f); }
+		internal static void Reset() { touching.Clear(); }
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray.origin, ray.direction, out hitInfo, Mathf.Infinity, -1); }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, -1); }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(origin, direction, out hitInfo, Mathf.Infinity, -1); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { return Raycast(origin, direction, out hitInfo, maxDistance, -1); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
 			hitInfo = new RaycastHit();
@@ -158,7 +129,7 @@ namespace UnityEngine
 		}
 		static Collision Hit(Collider other, Vector3 point)
 		{
-			return new Collision { collider = other, contacts = new[] { new ContactPoint { point = point, otherCollider = other } } };
+			return new Collision { collider = other, contacts = new[] { new ContactPoint { point = point } } };
 		}
 	}
 
@@ -167,21 +138,16 @@ namespace UnityEngine
 	{
 		public float speed = 3.5f;
 		public float stoppingDistance;
-		public float acceleration = 8f;
-		public bool updateRotation = true;
 		public bool isStopped;
 		Vector3 target;
 		bool hasPath;
 
 		public Vector3 destination { get { return hasPath ? target : transform.position; } set { SetDestination(value); } }
 		public bool SetDestination(Vector3 value) { target = value; hasPath = true; return true; }
-		public void Stop() { isStopped = true; }
 		public void Stop(bool stopUpdates) { isStopped = true; }
 		public void Resume() { isStopped = false; }
-		public Vector3 velocity { get; private set; }
 		internal void Move(float dt)
 		{
-			velocity = Vector3.zero;
 			if (!hasPath || isStopped || dt <= 0f) return;
 			Vector3 to = target - transform.position;
 			to.y = 0f;
@@ -189,8 +155,7 @@ namespace UnityEngine
 			// As in the engine, the step that reaches the stopping radius ends inside it (never past the destination).
 			Vector3 step = to.normalized * Math.Min(speed * dt, to.magnitude);
 			transform.position += step;
-			velocity = step / dt;
-			if (updateRotation && step.sqrMagnitude > 0f) transform.rotation = Quaternion.LookRotation(new Vector3(step.x, 0f, step.z));
+			if (step.sqrMagnitude > 0f) transform.rotation = Quaternion.LookRotation(new Vector3(step.x, 0f, step.z));
 		}
 	}
 }

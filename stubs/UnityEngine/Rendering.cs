@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60f;
 		public float orthographicSize = 5f;
-		public float depth;
 
 		/// <summary>The enabled camera tagged MainCamera.</summary>
 		public static Camera main
@@ -40,67 +39,51 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
 		public float pitch = 1f;
-		public bool loop;
-		public bool playOnAwake = true;
-		[NonSerialized] bool playing;
-		public bool isPlaying { get { return playing; } }
-		public void Play() { playing = true; Record(clip); }
-		public void Stop() { playing = false; }
-		public void Pause() { playing = false; }
-		public void PlayOneShot(AudioClip c) { Record(c); }
+		public void Play() { Record(clip); }
 		public void PlayOneShot(AudioClip c, float volumeScale) { Record(c); }
 		public static void PlayClipAtPoint(AudioClip c, Vector3 position) { Record(c); }
-		public static void PlayClipAtPoint(AudioClip c, Vector3 position, float volume) { Record(c); }
 		static void Record(AudioClip c) { Engine.Records.Add("Sound " + (c != null ? c.name : "none")); }
 	}
 
-	public class AudioListener : Behaviour { public static bool pause; public static float volume = 1f; }
+	public class AudioListener : Behaviour { public static bool pause; }
 
 	public class ParticleSystem : Component
 	{
-		public struct Particle { public Vector3 position; public Vector3 velocity; public float size; public float lifetime; }
+		public struct Particle { public Vector3 velocity; }
 		public float startSize = 1f;
 		public float startSpeed = 5f;
-		public bool loop = true;
 		public bool playOnAwake = true;
 		[NonSerialized] bool? playing;
 		[NonSerialized] Particle[] particles = new Particle[0];
 		public int particleCount { get { return particles.Length; } }
-		/// <summary>Follows playOnAwake until Play or Stop is called.</summary>
+		/// <summary>Follows playOnAwake until Play or Pause is called.</summary>
 		public bool isPlaying { get { return playing ?? playOnAwake; } }
 		public void Play() { playing = true; }
 		public void Pause() { playing = false; }
-		public void Stop() { playing = false; }
-		public void Clear() { particles = new Particle[0]; }
 		public int GetParticles(Particle[] into) { int n = Math.Min(into.Length, particles.Length); Array.Copy(particles, into, n); return n; }
 		public void SetParticles(Particle[] from, int size) { particles = new Particle[size]; Array.Copy(from, particles, size); }
 	}
 
-	public class Light : Behaviour { public float intensity = 1f; public Color color = Color.white; public float range = 10f; }
+	public class Light : Behaviour { public float intensity = 1f; }
 
 	public class Shader : Object
 	{
 		public bool isSupported = true;
-		public static Shader Find(string name) { return new Shader { name = name }; }
 	}
 
 	public class Material : Object
 	{
 		public Shader shader;
 		public Texture mainTexture;
-		public Color color = Color.white;
 		[NonSerialized] Dictionary<string, object> properties = new Dictionary<string, object>();
 		public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : "material"; }
-		public Material(Material source) { shader = source.shader; mainTexture = source.mainTexture; color = source.color; properties = new Dictionary<string, object>(source.properties); }
 		public void SetTexture(string propertyName, Texture value) { if (propertyName == "_MainTex") mainTexture = value; properties[propertyName] = value; }
 		public Texture GetTexture(string propertyName) { object v; return properties.TryGetValue(propertyName, out v) ? v as Texture : null; }
 		public void SetFloat(string propertyName, float value) { properties[propertyName] = value; }
 		public float GetFloat(string propertyName) { object v; return properties.TryGetValue(propertyName, out v) && v is float f ? f : 0f; }
 		public void SetVector(string propertyName, Vector4 value) { properties[propertyName] = value; }
 		public Vector4 GetVector(string propertyName) { object v; return properties.TryGetValue(propertyName, out v) && v is Vector4 f ? f : new Vector4(); }
-		public void SetColor(string propertyName, Color value) { properties[propertyName] = value; }
 	}
 
 	public struct Vector4
@@ -111,39 +94,27 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		[NonSerialized] Material own;
-		public Material sharedMaterial;
-		/// <summary>The renderer's own copy of its shared material, made on first use.</summary>
-		public Material material
-		{
-			get { if (own == null) own = sharedMaterial != null ? new Material(sharedMaterial) : new Material((Shader)null); return own; }
-			set { own = value; }
-		}
+		/// <summary>The renderer's own material, made on first use.</summary>
+		public Material material { get { if (own == null) own = new Material((Shader)null); return own; } }
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
 
 	public class Texture : Object { public int width = 1, height = 1; }
 	public class Texture2D : Texture
 	{
 		Color[] pixels;
 		public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
-		public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
 		public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
 		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
-		public void SetPixels(Color[] colors) { pixels = (Color[])colors.Clone(); }
-		public void Apply() { }
 	}
 	public class RenderTexture : Texture
 	{
-		public int depth;
-		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; this.depth = depth; }
+		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
 	}
 
 	public static class Graphics
 	{
-		public static void Blit(Texture source, RenderTexture dest) { Engine.Records.Add("Blit"); }
 		public static void Blit(Texture source, RenderTexture dest, Material mat) { Engine.Records.Add("Blit " + (mat != null ? mat.name : "")); }
 	}
 
@@ -159,7 +130,6 @@ namespace UnityEngine
 	public class GUITexture : Behaviour
 	{
 		public Texture texture;
-		public Color color = Color.white;
 		public Rect pixelInset;
 	}
 }

@@ -8,16 +8,12 @@ namespace UnityEngine.Events
 	{
 		List<Action> listeners = new List<Action>();
 		public void AddListener(Action call) { listeners.Add(call); }
-		public void RemoveListener(Action call) { listeners.Remove(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 		public void Invoke() { foreach (Action a in listeners.ToArray()) a(); }
 	}
 	public class UnityEvent<T>
 	{
 		List<Action<T>> listeners = new List<Action<T>>();
 		public void AddListener(Action<T> call) { listeners.Add(call); }
-		public void RemoveListener(Action<T> call) { listeners.Remove(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 		public void Invoke(T value) { foreach (Action<T> a in listeners.ToArray()) a(value); }
 	}
 }
@@ -47,7 +43,6 @@ namespace UnityEngine.UI
 	{
 		public string text = "";
 		public Font font;
-		public int fontSize = 14;
 	}
 
 	public class Image : Graphic
@@ -86,10 +81,6 @@ namespace UnityEngine.UI
 				onValueChanged.Invoke(v);
 			}
 		}
-		public float normalizedValue
-		{
-			get { return Mathf.Approximately(minValue, maxValue) ? 0f : Mathf.Clamp01((current - minValue) / (maxValue - minValue)); }
-			set { this.value = Mathf.Lerp(minValue, maxValue, value); }
-		}
+		public float normalizedValue { get { return Mathf.Approximately(minValue, maxValue) ? 0f : Mathf.Clamp01((current - minValue) / (maxValue - minValue)); } }
 	}
 }
