@@ -14,7 +14,10 @@ public class FlyHeliAtPath : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		
+		// The flight ends at the last point: the heli stays there.
+		if (currentPoint == targetPoints.Length) {
+			return;
+		}
 		if (currentPoint == 0) {
 			transform.Translate(0,Time.deltaTime*2,0);
 		} else {

@@ -17,6 +17,8 @@ public class Level5ObjectiveTruckAI : MonoBehaviour {
 		{
 			gameObject.GetComponent<hoMove>().ChangeSpeed(0);
 			Invoke("ObjectiveFailed", 5f);
+			// Arrival is handled once; the failure still comes, as invokes run on a disabled script.
+			enabled = false;
 		}
 	}
 	

@@ -83,7 +83,7 @@ public class Level6ObjectiveAI : MonoBehaviour {
 			}
 
 
-			if(Vector3.Distance(transform.position, runningPoints[runningPoints.Length-1].transform.position) < stopDistance)
+			if(navAgent.enabled && Vector3.Distance(transform.position, runningPoints[runningPoints.Length-1].transform.position) < stopDistance)
 			{
 				navAgent.Stop(true);
 				navAgent.enabled = false;
@@ -112,7 +112,7 @@ public class Level6ObjectiveAI : MonoBehaviour {
 			GetComponent<Animation>().CrossFade(runAnim.name, 0.01f, PlayMode.StopAll);
 			navAgent.speed = runningSpeed;
 			
-			if(Vector3.Distance(transform.position, runningPoints[RunIndex].transform.position) <= stopDistance)
+			if(navAgent.enabled && Vector3.Distance(transform.position, runningPoints[RunIndex].transform.position) <= stopDistance)
 			{
 				navAgent.Resume();
 				navAgent.speed = runningSpeed;
@@ -126,7 +126,7 @@ public class Level6ObjectiveAI : MonoBehaviour {
 				navAgent.destination = runningPoints[RunIndex].transform.position;
 			}
 			
-			if(Vector3.Distance(transform.position, runningPoints[runningPoints.Length-1].transform.position) < stopDistance)
+			if(navAgent.enabled && Vector3.Distance(transform.position, runningPoints[runningPoints.Length-1].transform.position) < stopDistance)
 			{
 				navAgent.Stop(true);
 				navAgent.enabled = false;

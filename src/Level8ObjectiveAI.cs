@@ -98,7 +98,7 @@ public class Level8ObjectiveAI : MonoBehaviour
 				}
 				navAgent.destination = runningPoints[RunIndex].transform.position; 
 			}
-			if(Vector3.Distance(transform.position,runningPoints[runningPoints.Length-1].transform.position) < stopDistance)
+			if(navAgent.enabled && Vector3.Distance(transform.position,runningPoints[runningPoints.Length-1].transform.position) < stopDistance)
 			{
 				navAgent.Stop(true);
 				navAgent.enabled = false;

@@ -17,6 +17,11 @@ public class Level9HelicopterFlyingAI : MonoBehaviour
 	}
 	void Update () 
 	{
+		// The flight ends at the last point: the heli stays there.
+		if(index == flyingPoints.Length)
+		{
+			return;
+		}
 		if(flyingPoints[index].name == "up")
 		{
 			TranslateUpward();

@@ -68,7 +68,7 @@ public class Level9ObjectiveAI : MonoBehaviour
 					GetComponent<Animation>().CrossFade(walkAnim.name, 0.2f, PlayMode.StopAll);
 				}
 			}
-			if(Vector3.Distance(transform.position,runningPoints[runningPoints.Length-1].transform.position) < stopDistance)
+			if(navAgent.enabled && Vector3.Distance(transform.position,runningPoints[runningPoints.Length-1].transform.position) < stopDistance)
 			{
 				navAgent.Stop(true);
 				navAgent.enabled = false;
@@ -93,7 +93,7 @@ public class Level9ObjectiveAI : MonoBehaviour
 			}
 			GetComponent<Animation>().CrossFade(runAnim.name, 0.01f, PlayMode.StopAll);
 			navAgent.speed = runningSpeed;
-			if(Vector3.Distance(transform.position, runningPoints[RunIndex].transform.position) <= stopDistance)
+			if(navAgent.enabled && Vector3.Distance(transform.position, runningPoints[RunIndex].transform.position) <= stopDistance)
 			{
 				navAgent.Resume();
 				navAgent.speed = runningSpeed;
@@ -105,7 +105,7 @@ public class Level9ObjectiveAI : MonoBehaviour
 				}
 				navAgent.destination = runningPoints[RunIndex].transform.position; 
 			}
-			if(Vector3.Distance(transform.position,runningPoints[runningPoints.Length-1].transform.position) < stopDistance)
+			if(navAgent.enabled && Vector3.Distance(transform.position,runningPoints[runningPoints.Length-1].transform.position) < stopDistance)
 			{
 				navAgent.Stop(true);
 				navAgent.enabled = false;

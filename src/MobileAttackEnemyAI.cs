@@ -134,7 +134,7 @@ public class MobileAttackEnemyAI : MonoBehaviour {
 		}else{
 			if(GetComponent<Animation>().IsPlaying("HitFromFront") && !getInDestSelectionSequential)
 			{
-				Invoke("SelectRandomAttackPoint",0.1f);
+				Invoke("SelectLinearAttackPoint",0.1f);
 				
 			}
 		}

@@ -65,6 +65,11 @@ public class VehiclesAi : MonoBehaviour {
         	transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
         }
 
+		// A static vehicle has no destination.
+		if (isStaticEnemy)
+		{
+			return;
+		}
 		if (Vector3.Distance(transform.position, currentDest.position) <= patrolPointDist && getInDestSelection == true)
 	    {
 	        Invoke("SelectFirstDest", Random.Range(patrolPointLeastDelay, patrolPointMostDelay));

@@ -23,6 +23,11 @@ public class level6HelicopterAI : MonoBehaviour
 	void Update () 
 	
 	{
+        // The flight ends at the last point: the heli stays there.
+        if (pointIndex == FlyingPoints.Length)
+        {
+            return;
+        }
         if (FlyingPoints[pointIndex].name == "up")
         {
             TranslateUpward();

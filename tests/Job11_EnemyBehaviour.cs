@@ -77,6 +77,15 @@ public class Job11_EnemyBehaviour : LevelTest
 		ai.runAnim = Clip("run");
 		ai.fireSound = new AudioClip("mobileShot", 1);
 	}
+	static MobileAttackEnemyAI Linear(GameObject m, int delay, params GameObject[] points)
+	{
+		MobileAttackEnemyAI ai = m.AddComponent<MobileAttackEnemyAI>();
+		Attack(ai, points);
+		ai.isLinearPathFollow = true;
+		ai.patrolspeed = 3; ai.patrolPointDist = 1;
+		ai.AttackPointLeastDelay = ai.AttackPointMostDelay = delay;
+		return ai;
+	}
 
 	[Fact]
 	public void PatrolsThenRunsToFirePosAndFires()
@@ -151,11 +160,7 @@ public class Job11_EnemyBehaviour : LevelTest
 	{
 		PlayerPrefs.SetString("SoundOn", "True");
 		GameObject player = At("Player", 0, -30), m = Actor("Mobile", 0, 0), p1 = At("P1", 6, 0), p2 = At("P2", 6, 8);
-		MobileAttackEnemyAI ai = m.AddComponent<MobileAttackEnemyAI>();
-		Attack(ai, p1, p2);
-		ai.isLinearPathFollow = true;
-		ai.patrolspeed = 3; ai.patrolPointDist = 1;
-		ai.AttackPointLeastDelay = ai.AttackPointMostDelay = 2;
+		Linear(m, 2, p1, p2);
 		Engine.Run(1);
 		Assert.True(FPSInputController.firstFire && Playing(m, "run"));
 		Engine.Run(2);
@@ -169,6 +174,21 @@ public class Job11_EnemyBehaviour : LevelTest
 		GameController.isGameOver = true;
 		Engine.Run(7);
 		Near(m, p2, 1);
+	}
+
+	[Fact]
+	public void HitLinearAttackerMovesOnAndAttacksAgain()
+	{
+		At("Player", 0, -30);
+		GameObject m = Actor("Mobile", 0, 0), p1 = At("P1", 3, 0), p2 = At("P2", 3, 6);
+		Linear(m, 9, p1, p2);
+		Engine.Run(2);
+		Assert.True(Playing(m, "attack"));
+		m.GetComponent<Animation>().AddClip(Clip("HitFromFront"), "HitFromFront");
+		m.GetComponent<Animation>().Play("HitFromFront");
+		Engine.Run(3);
+		Near(m, p2, 1);
+		Assert.True(Playing(m, "attack"));
 	}
 
 	[Fact]
@@ -349,5 +369,9 @@ public class Job11_EnemyBehaviour : LevelTest
 		Engine.Run(3);
 		Assert.InRange(car.transform.position.z, 7f, 7.2f);
 		Assert.True(car.GetComponent<NavMeshAgent>().isStopped);
+		GameObject parked = Actor("Parked", 20, 0, "Untagged");
+		parked.AddComponent<VehiclesAi>().isStaticEnemy = true;
+		Engine.Run(1);
+		Assert.Equal(new Vector3(20, 0, 0), parked.transform.position);
 	}
 }

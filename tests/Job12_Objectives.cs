@@ -31,6 +31,15 @@ public class Job12_Objectives : LevelTest
 		Assert.True(GameController.isGameOver && GameController.isMissionFailedUnKilled);
 		Assert.Equal(text, reason.text);
 	}
+	// Runs to the failure (at most `within` seconds), then checks that it does not come again.
+	void FailsOnce(string text, float within)
+	{
+		for (int i = 0; i < within * 30 && !canvas.activeSelf; i++) Engine.Step();
+		Failed(text);
+		canvas.SetActive(false);
+		Engine.Run(1);
+		Assert.False(canvas.activeSelf);
+	}
 
 	[Fact]
 	public void Level1TargetFleesAndMissionFails()
@@ -130,6 +139,32 @@ public class Job12_Objectives : LevelTest
 		Assert.True(heli.transform.position.z > 25 && fly.myAnimator.GetInteger("AnimValue") == 1);
 	}
 
+	[Theory]
+	[InlineData(6, false)]
+	[InlineData(6, true)]
+	[InlineData(9, false)]
+	[InlineData(9, true)]
+	public void TargetAndHeliStopAtTheirLastPoints(int level, bool shot)
+	{
+		const float ground = 128.78f;
+		BinocAnimSkipBtn.skipClicked = true;
+		FPSInputController.firstFire = shot;
+		GameObject heli = At("Heli", 0, 20), up = At("up", 0, 20, null, 3);
+		Behaviour fly;
+		if (level == 6) { level6HelicopterAI h = heli.AddComponent<level6HelicopterAI>(); h.FlyingPoints = new[] { up }; h.myAnimator = heli.AddComponent<Animator>(); fly = h; }
+		else { Level9HelicopterFlyingAI h = heli.AddComponent<Level9HelicopterFlyingAI>(); h.flyingPoints = new[] { up.transform }; fly = h; }
+		fly.enabled = false;
+		GameObject target = Actor("Target", 0, 0);
+		target.transform.position = new Vector3(0, ground, 0);
+		dynamic ai = target.AddComponent(typeof(Gun).Assembly.GetType("Level" + level + "ObjectiveAI"));
+		ai.patrolPoints = ai.runningPoints = new[] { At("R0", 0, 4, null, ground), At("R1", 0, 8, null, ground) };
+		ai.patrolspeed = ai.runningSpeed = 2f; ai.stopDistance = 0.5f; ai.waitForNextPoint = 1f;
+		ai.walkAnim = Clip("walk"); ai.runAnim = Clip("run");
+		ai.Heli = heli; ai.CanvasFailedReason = canvas; ai.objectiveFailReasonText = reason;
+		FailsOnce(level == 6 ? "Terrorist commander has escaped !" : "Secret agent got the package and flied away!", 20);
+		Near(heli, up, 0.5f);
+	}
+
 	[Fact]
 	public void Level8LeaderRidesOff()
 	{
@@ -137,9 +172,10 @@ public class Job12_Objectives : LevelTest
 		hoMove drive = Mover(truck, 5, At("T0", 8, 40));
 		drive.enabled = false;
 		GameObject leader = Actor("Leader", 0, 0);
+		leader.transform.position = new Vector3(0, 132.53f, 0);
 		Level8ObjectiveAI ai = leader.AddComponent<Level8ObjectiveAI>();
 		ai.patrolPoints = new[] { leader };
-		ai.runningPoints = new[] { At("R0", 8, 0) };
+		ai.runningPoints = new[] { At("R0", 8, 0, null, 132.53f) };
 		ai.runningSpeed = 5; ai.stopDistance = 0.5f;
 		ai.walkAnim = Clip("walk"); ai.runAnim = Clip("run"); ai.StaticAnimations = new[] { Clip("idle") };
 		ai.vehicle = truck; ai.CanvasFailedReason = canvas; ai.objectiveFailReasonText = reason;
@@ -150,8 +186,7 @@ public class Job12_Objectives : LevelTest
 		Engine.Run(2);
 		Assert.Equal(132.53f, leader.transform.position.y, 2);
 		Assert.True(leader.transform.position.z > 10);
-		Engine.Run(8);
-		Failed("Terrorist leader has fled from the base !");
+		FailsOnce("Terrorist leader has fled from the base !", 8);
 	}
 
 	[Fact]
@@ -164,8 +199,7 @@ public class Job12_Objectives : LevelTest
 		Engine.Run(3);
 		Near(truck, b, 1);
 		Assert.Equal(0, drive.speed);
-		Engine.Run(5);
-		Failed("Oil truck has reached the base !");
+		FailsOnce("Oil truck has reached the base !", 5);
 	}
 
 	[Theory]
@@ -251,6 +285,8 @@ public class Job12_Objectives : LevelTest
 		Assert.False(GameController.isGameOver);
 		Engine.Run(3);
 		Assert.True(GameController.isGameOver && GameController.isMissionFailedUnKilled && gc.missionFailedScreen.activeSelf);
+		Engine.Run(7);
+		Near(heli, fly.targetPoints[2], 1);
 	}
 
 	[Fact]
