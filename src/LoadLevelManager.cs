@@ -22,8 +22,9 @@ public class LoadLevelManager : MonoBehaviour {
 			PlayerPrefs.SetInt("AllLevelsClear",3);
 		}
 
-		// LevelLoadNow must be 1 to Levels.Length; for example, 3 activates Levels[2].
-		Levels[PlayerPrefs.GetInt("LevelLoadNow")-1].SetActive(true);
+		// LevelLoadNow 3 activates Levels[2]. Past the last level the last one stays, and a missing
+		// key (0) gives the first.
+		Levels[Mathf.Clamp(PlayerPrefs.GetInt("LevelLoadNow"),1,Levels.Length)-1].SetActive(true);
 
 	}
 
@@ -57,7 +58,7 @@ public class LoadLevelManager : MonoBehaviour {
 	//--Load Level Function--//
 	public void LoadLevel(string name){
 		asyncvar = Application.LoadLevelAsync(name);
-		Load();	
+		StartCoroutine(Load());	
 	}
 	//--Co-routine for loading the level--//
 	IEnumerator Load(){

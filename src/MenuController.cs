@@ -333,10 +333,10 @@ public class MenuController : MonoBehaviour {
 		MusicOffGO.GetComponent<Animator>().enabled = false;
 		MusicOnGO.GetComponent<Animator>().enabled = false;
 
-		// Start switches the whole GameObject, while this only enables or disables its
-		// AudioSource.
+		// Start switches the whole GameObject, so this switches it as well as its AudioSource.
 		if (BGMusicGO) 
 		{
+			BGMusicGO.SetActive (MusicOn);
 			BGMusicGO.GetComponent<AudioSource> ().enabled = MusicOn;
 		}
 

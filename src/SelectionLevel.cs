@@ -136,7 +136,7 @@ public class SelectionLevel : MonoBehaviour
 			// 7*0.0167 is about 0.117. Lerp clamps t to 1, so a very long frame snaps straight to
 			// the target.
 			transform.position = Vector3.Lerp (transform.position, image2.position - new Vector3 (16, 0.535f, 8.82f), 7f * Time.deltaTime);
-			image2.transform.GetChild (0).gameObject.SetActive (false);
+			image1.transform.GetChild (0).gameObject.SetActive (false);
 			
 			if(asyncvar==null)
 			if (GUI.Button (new Rect (Screen.width * 0.85f, Screen.height * 0.76f, Screen.width * 0.12f, Screen.width * 0.12f * 233 / 256), "", myskin.customStyles [2])) {
@@ -472,7 +472,7 @@ public class SelectionLevel : MonoBehaviour
 	public void LoadLevel (string name)
 	{
 		asyncvar = Application.LoadLevelAsync (name);
-		Load();
+		StartCoroutine(Load());
 	}
 	
 	

@@ -35,10 +35,11 @@ public class TextFaderScript : MonoBehaviour {
         startFade = true;
     }
     /// <summary>
-    /// Restores the starting alpha so the text is not left fully visible for the next enable.
+    /// Restores the starting alpha and stops the fade, so the next enable fades in after its delay again.
     /// </summary>
     void OnDisable()
     {
         myText.color = new Color(myText.color.r, myText.color.g, myText.color.b, alphaValStart);
+        startFade = false;
     }
 }

@@ -4,10 +4,10 @@ public class TouchToMouse : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Only a touch that has just begun sends OnMouseDown, and only when the ray hits a
-		// collider.
-		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		// Only a touch that has just begun sends OnMouseDown, and only when the ray through that
+		// touch hits a collider.
 		foreach( Touch touch in Input.touches){
+			Ray ray = Camera.main.ScreenPointToRay(touch.position);
 			RaycastHit hit;
 			if (Physics.Raycast(ray, out hit) ) {
 				if(touch.phase== TouchPhase.Began){

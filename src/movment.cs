@@ -112,7 +112,7 @@ public class movment : MonoBehaviour {
                     moveLeft = true;
                 }
             }
-            if (GUI.Button(new Rect(Screen.width * 0.90f, Screen.height * 0.3f, Screen.width * 0.065f, Screen.width * 0.07f), "Right"))
+            else if (GUI.Button(new Rect(Screen.width * 0.90f, Screen.height * 0.3f, Screen.width * 0.065f, Screen.width * 0.07f), "Right"))
             {
                 leftArrow.SetActive(true);
                 leftGlow.SetActive(true);

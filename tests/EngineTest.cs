@@ -5,12 +5,10 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts from a reset engine, with prefs in memory only, and fails when a script raised an error
-/// (unless it expects one); scenes are built with the helpers below.</summary>
+/// <summary>Each test starts from a reset engine, with prefs in memory only, and fails when a script raised an error;
+/// scenes are built with the helpers below.</summary>
 public abstract class EngineTest : System.IDisposable
 {
-	protected bool errorsExpected;
-
 	protected EngineTest()
 	{
 		Engine.LogToConsole = false;
@@ -19,7 +17,7 @@ public abstract class EngineTest : System.IDisposable
 
 	public void Dispose()
 	{
-		Assert.True(errorsExpected || Engine.Errors.Count == 0, string.Join("\n", Engine.Errors));
+		Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors));
 	}
 
 	/// <summary>A new object, optionally under a parent, with the given tag.</summary>

@@ -77,6 +77,8 @@ public class Job02_MainMenu : EngineTest
 		Assert.Empty(AdsManager.shown);
 		Assert.True(!m.SoundOnGO.activeSelf && m.SoundOffGO.activeSelf && !m.MusicOnGO.activeSelf && m.MusicOffGO.activeSelf);
 		Assert.False(m.BGMusicGO.activeSelf || m.TransitionSoundexit.activeSelf);
+		m.ToggleMusic();
+		Assert.True(m.BGMusicGO.activeSelf && m.BGMusicGO.GetComponent<AudioSource>().enabled);
 	}
 
 	[Fact]

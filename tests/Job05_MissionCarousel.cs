@@ -84,7 +84,7 @@ public class Job05_MissionCarousel : EngineTest
 		Assert.Equal(1, SelectionLevel.imageCount);
 		Prev();
 		Assert.Equal(1, SelectionLevel.imageCount);
-		Assert.False(images[1].GetChild(0).gameObject.activeSelf);
+		Assert.True(!images[0].GetChild(0).gameObject.activeSelf && images[1].GetChild(0).gameObject.activeSelf);
 		Play(); Engine.Step(4);
 		Assert.Equal("Level1", Application.loadedLevelName);
 	}

@@ -66,18 +66,18 @@ public class Job07_OpsSelection : EngineTest
 	}
 
 	[Theory]
-	[InlineData(3, 0)]
-	[InlineData(6, 1)]
-	[InlineData(8, 2)]
-	[InlineData(9, 3)]
-	public void MiddleEastActivatesTheLoadedLevelAndSetsAllLevelsClear(int now, int clear)
+	[InlineData(3, 0, 3)]
+	[InlineData(6, 1, 6)]
+	[InlineData(8, 2, 8)]
+	[InlineData(9, 3, 8)]
+	[InlineData(0, 0, 1)]
+	public void MiddleEastActivatesTheLoadedLevelAndSetsAllLevelsClear(int now, int clear, int active)
 	{
 		PlayerPrefs.SetInt("AllLevelsClear", 0); PlayerPrefs.SetInt("LevelLoadNow", now);
-		errorsExpected = now > 8; // past the last level, Levels[now - 1] is out of range
 		Engine.Load("MiddleEastScene", MiddleEast);
 		Engine.Step();
 		Assert.Equal(clear, PlayerPrefs.GetInt("AllLevelsClear"));
-		for (int i = 0; i < 8; i++) Assert.Equal(i == now - 1, levels[i].activeSelf);
+		for (int i = 0; i < 8; i++) Assert.Equal(i == active - 1, levels[i].activeSelf);
 	}
 
 	[Fact]

@@ -254,5 +254,10 @@ public class Job09_Shooting : EngineTest
 		hold(150, 16);
 		Assert.Equal(0.25f, m.transform.position.x, 3);
 		Assert.NotNull(GameObject.Find("RightArrow"));
+		Application.platform = RuntimePlatform.WindowsEditor;
+		Engine.Step();
+		float x = m.transform.position.x;
+		Engine.Tap(150, 560); Engine.Step(3);
+		Assert.True(m.transform.position.x < x);
 	}
 }

@@ -218,6 +218,9 @@ public class Job19_SceneHelpers : EngineTest
 		Engine.Tap(640, 360);
 		Engine.Step(14);
 		Assert.Equal(1, target.n);
+		Engine.Touch(10, 10, TouchPhase.Began, 1);
+		Engine.Step(2);
+		Assert.Equal(1, target.n);
 		Assert.Equal(10, score.score);
 		LoadLevelsTemporarily l = Add<LoadLevelsTemporarily>("Loader");
 		Object.DontDestroyOnLoad(l.gameObject);

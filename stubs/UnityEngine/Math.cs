@@ -14,6 +14,7 @@ namespace UnityEngine
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 		public static bool operator == (Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < 1e-10f; }
 		public static bool operator != (Vector2 a, Vector2 b) { return !(a == b); }
+		public static implicit operator Vector3 (Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 		public override string ToString () { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y); }
 	}
 
@@ -197,6 +198,7 @@ namespace UnityEngine
 		public static float Round (float f) { return (float)Math.Round(f); }
 		public static float Floor (float f) { return (float)Math.Floor(f); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
+		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return v < 0f ? 0f : v > 1f ? 1f : v; }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Repeat (float t, float length) { return Clamp(t - Floor(t / length) * length, 0f, length); }
