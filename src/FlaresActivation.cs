@@ -60,7 +60,7 @@ public class FlaresActivation : MonoBehaviour {
 		}
 	}
 	void stopFlares(){
-		Flares2.Pause ();
+		Flares.Pause ();
 		emit = false;
 	}
 

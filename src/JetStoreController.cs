@@ -165,7 +165,7 @@ public class JetStoreController : MonoBehaviour {
 		coinsPanel.SetActive(isCoinsSelected);
 		jetsPanel.SetActive(isJetsSelected);
 
-		// Only the purchase flag is checked here, not whether this jet is the equipped one.
+		// An owned jet shows the marker when it is the equipped one, else Select.
 		if(PlayerPrefs.GetString("Jet"+currentJet+"Purchased")!="True")
 		{
 			EquippedJets.SetActive(false);
@@ -173,7 +173,7 @@ public class JetStoreController : MonoBehaviour {
 		}
 		else{
 			BuyButtonNormalGO.SetActive(false);
-			EquippedJets.SetActive(true);
+			CheckBuyPurchaseSelectBtn();
 		}
 
 		PurchasedTexture.SetActive(false);
@@ -582,13 +582,12 @@ public class JetStoreController : MonoBehaviour {
 		// A blocker is shown with the popup. cancelClicked and GetCoinsClicked hide both.
 		notEnoughCOins.SetActive(true);
 		fakeEnoughCoinsBlocker.SetActive(true);
-		ClickSound();
 	}
 
 	void LoadTheLevel()
 	{
 		asyncvar=Application.LoadLevelAsync(NextScene);
-		Lod();
+		StartCoroutine(Lod());
 	}
 
 	 IEnumerator Lod()

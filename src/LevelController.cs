@@ -59,7 +59,7 @@ public class LevelController : MonoBehaviour
 	{
 		asyncvar = Application.LoadLevelAsync(name);
 		// The async load proceeds on its own once started.
-		Load();
+		StartCoroutine(Load());
 	}
 	IEnumerator Load()
 	{

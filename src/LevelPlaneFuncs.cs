@@ -169,7 +169,7 @@ public class LevelPlaneFuncs : MonoBehaviour
 	public void LoadLevel(string name)
     {
     	asyncvar = Application.LoadLevelAsync(name);
-    	Load();
+    	StartCoroutine(Load());
     }
    IEnumerator Load()
    {

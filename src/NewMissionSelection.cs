@@ -180,7 +180,7 @@ public class NewMissionSelection : MonoBehaviour {
 	public void LoadLevel(string name)
 	{
 		asyncvar = Application.LoadLevelAsync(name);
-		Load();
+		StartCoroutine(Load());
 	}
 	
 	IEnumerator Load()

@@ -31,7 +31,7 @@ public class QuatanorSplash : MonoBehaviour {
 	public void LoadLevel (string name)
 	{
 		asyncvar = Application.LoadLevelAsync (name);
-		Load ();
+		StartCoroutine (Load ());
 	}
 
 	IEnumerator Load ()

@@ -170,7 +170,7 @@ public class SniperOpsManager : MonoBehaviour {
 	public void LoadLevel(string name){
 
 		asyncvar = Application.LoadLevelAsync(name);
-		Load();
+		StartCoroutine(Load());
 	}
 	IEnumerator Load(){
 

@@ -29,7 +29,7 @@ public class SplashScreen : MonoBehaviour {
 	public void LoadLevel(string name){
 		
 		asyncvar = Application.LoadLevelAsync(name);
-		Load();
+		StartCoroutine(Load());
 	}
 	IEnumerator Load(){
 		

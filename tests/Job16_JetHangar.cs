@@ -83,6 +83,8 @@ public class Job16_JetHangar : EngineTest
 		Assert.Equal("0", s.PriceTag.text);
 		Click("Up");
 		Assert.True(s.SelectBtn.activeSelf && !s.EquippedJets.activeSelf && !s.BuyBtn.activeSelf);
+		s.MissilesSelected(); s.JetsSelected();
+		Assert.True(s.SelectBtn.activeSelf && !s.EquippedJets.activeSelf);
 		Click("Select");
 		Assert.Equal(1, PlayerPrefs.GetInt("JetSelected"));
 		Assert.True(s.EquippedJets.activeSelf && !s.SelectBtn.activeSelf);

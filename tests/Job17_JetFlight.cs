@@ -211,9 +211,8 @@ public class Job17_JetFlight : EngineTest
 		Assert.True(f.Flares.isPlaying);
 		Assert.Equal("Bullet", near.tag);
 		Assert.Equal("missile", far.tag);
-		Assert.True(f.Flares2.isPlaying);
 		Engine.Run(1);
-		Assert.False(f.Flares2.isPlaying);
+		Assert.True(f.Flares2.isPlaying && !f.Flares.isPlaying);
 	}
 
 	[Fact]
