@@ -70,7 +70,7 @@ public class Level2ObjectiveAI : MonoBehaviour {
 
 			}
 			
-			else if(Vector3.Distance(transform.position, currentDest.position) > stopDistance)
+			else if(navAgent.enabled && Vector3.Distance(transform.position, currentDest.position) > stopDistance)
 			{
 	
 				navAgent.Resume();
@@ -176,6 +176,7 @@ public class Level2ObjectiveAI : MonoBehaviour {
 		if(patrolPoints.Length > 0)
 		{
 			currentDest = patrolPoints[0].transform;
+			PatrolIndex = 1;
 			getInDestSelectionSequential = true;	
 		}
 	}

@@ -69,7 +69,7 @@ public class Level6ObjectiveAI : MonoBehaviour {
 
 			}
 			
-			else if(Vector3.Distance(transform.position, currentDest.position) > stopDistance)
+			else if(navAgent.enabled && Vector3.Distance(transform.position, currentDest.position) > stopDistance)
 			{
 	
 				navAgent.Resume();
@@ -183,7 +183,7 @@ public class Level6ObjectiveAI : MonoBehaviour {
 
 	void SelectFirstPatrolDest()
 	{
-		if(patrolPoints.Length > 0)
+		if(runningPoints.Length > 0)
 		{
 			currentDest = runningPoints[0].transform;
 			getInDestSelectionSequential = true;	

@@ -53,12 +53,12 @@ public class Level9HelicopterFlyingAI : MonoBehaviour
 	void TranslateForward()
 	{
 		print ("coming here");
-		// Moves 5 local units per frame, not scaled by frame time like the other moves.
-		transform.Translate(0,0, 5);
+		// Moves 5 local units a second, scaled by frame time like the other moves.
+		transform.Translate(0,0, Time.deltaTime*5);
 	}
 	void TurnRightToward()
 	{
-		transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(flyingPoints[index].transform.localPosition - transform.position),Time.deltaTime*0.5f);
+		transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(flyingPoints[index].transform.position - transform.position),Time.deltaTime*0.5f);
 		// Only yaw is kept, so turning toward the point never pitches or rolls the body.
 		transform.eulerAngles = new Vector3(0, this.transform.eulerAngles.y, 0);
 		transform.Translate(0,0,Time.deltaTime*3.0f);

@@ -58,7 +58,7 @@ public class Level9ObjectiveAI : MonoBehaviour
 				Invoke("SequentialRun", waitForNextPoint);
 				getInDestSelectionSequential = false;
 			}
-			if(Vector3.Distance(transform.position, currentDest.position) > stopDistance)
+			if(navAgent.enabled && Vector3.Distance(transform.position, currentDest.position) > stopDistance)
 			{
 				navAgent.Resume();
 				navAgent.speed = patrolspeed;
@@ -142,10 +142,9 @@ public class Level9ObjectiveAI : MonoBehaviour
 	}
 	void SelectFirstPatrolDest()
 	{
-		if(patrolPoints.Length > 0)
+		if(runningPoints.Length > 0)
 		{
-			// The first destination is a running point. If patrolPoints is empty, currentDest is
-			// never set.
+			// The first destination is a running point.
 			currentDest = runningPoints[0].transform;
 			getInDestSelectionSequential = true;
 		}
