@@ -150,13 +150,13 @@ public class JetController : MonoBehaviour {
 	
 	void LateUpdate () {
 		
-EngineThrust.startSize = (float)(Throtle.normalizedValue*6)+8;
+EngineThrust.startSize = (Throtle.normalizedValue*6)+8;
 		ParticleSystem.Particle[] p=new ParticleSystem.Particle[EngineThrust.particleCount]; 
 		int f=EngineThrust.GetParticles(p);
 		
 		for(int i = 0; i < f; i++) 
 		{
-			var vel=(float)(Throtle.normalizedValue*100*0.12f*-1);
+			var vel=Throtle.normalizedValue*100*0.12f*-1;
 			p[i].velocity=new Vector3(0,0,vel);
 		}
 		EngineThrust.SetParticles(p,f); 
@@ -165,7 +165,7 @@ EngineThrust.startSize = (float)(Throtle.normalizedValue*6)+8;
 
 		if ( EngineThrust2 != null)
 		{
-			EngineThrust2.startSize = (float)(Throtle.normalizedValue*6)+8;
+			EngineThrust2.startSize = (Throtle.normalizedValue*6)+8;
 			
 			
 			ParticleSystem.Particle[] p2=new ParticleSystem.Particle[EngineThrust2.particleCount]; 
@@ -174,7 +174,7 @@ EngineThrust.startSize = (float)(Throtle.normalizedValue*6)+8;
 			for(int i = 0; i < f2; i++) 
 			{
 				
-				var vel=(float)(Throtle.normalizedValue*100*0.12f*-1);
+				var vel=Throtle.normalizedValue*100*0.12f*-1;
 				
 				p2[i].velocity=new Vector3(0,0,vel);
 			}
