@@ -587,10 +587,10 @@ public class JetStoreController : MonoBehaviour {
 	void LoadTheLevel()
 	{
 		asyncvar=Application.LoadLevelAsync(NextScene);
-		StartCoroutine(Lod());
+		StartCoroutine(Load());
 	}
 
-	 IEnumerator Lod()
+	 IEnumerator Load()
 	{
 		yield return asyncvar;
 	}
