@@ -65,10 +65,10 @@ public class Level4ObjectiveAI : MonoBehaviour {
 				Invoke("SequentialPatrol", waitForNextPoint);
 				getInDestSelectionSequential = false;
 
-				int temp = Random.Range(0, StaticAnimations.Length);
+				int randAnimIndex = Random.Range(0, StaticAnimations.Length);
 
 				navAgent.Stop(true);
-				GetComponent<Animation>().CrossFade(StaticAnimations[temp].name, 0.01f, PlayMode.StopAll);
+				GetComponent<Animation>().CrossFade(StaticAnimations[randAnimIndex].name, 0.01f, PlayMode.StopAll);
 
 			}
 			

@@ -60,9 +60,9 @@ public class Level5ObjectiveAI : MonoBehaviour {
 					Invoke("SequentialPatrol", waitForNextPoint);
 					getInDestSelectionSequential = false;
 	
-					int temp = Random.Range(0, StaticAnimations.Length);
+					int randAnimIndex = Random.Range(0, StaticAnimations.Length);
 					navAgent.Stop(true);
-					GetComponent<Animation>().CrossFade(StaticAnimations[temp].name, 0.01f, PlayMode.StopAll);
+					GetComponent<Animation>().CrossFade(StaticAnimations[randAnimIndex].name, 0.01f, PlayMode.StopAll);
 	
 				}
 				
