@@ -3,11 +3,11 @@ using UnityEngine;
 public class Level8IdleAnimations : MonoBehaviour {
 
 	public AnimationClip[] idleClips;
-	private int tempAnim;
+	private int idleClipIndex;
 	
 	void Awake()
 	{
-		tempAnim = Random.Range(0, idleClips.Length);
+		idleClipIndex = Random.Range(0, idleClips.Length);
 	}
 
 	
@@ -26,9 +26,9 @@ public class Level8IdleAnimations : MonoBehaviour {
 
 	void ChangeAnimation()
 	{
-		tempAnim = Random.Range(0, idleClips.Length);
-		GetComponent<Animation>()[idleClips[tempAnim].name].speed = 0.1f;
-		GetComponent<Animation>().CrossFade(idleClips[tempAnim].name, 0.1f, PlayMode.StopAll);
+		idleClipIndex = Random.Range(0, idleClips.Length);
+		GetComponent<Animation>()[idleClips[idleClipIndex].name].speed = 0.1f;
+		GetComponent<Animation>().CrossFade(idleClips[idleClipIndex].name, 0.1f, PlayMode.StopAll);
 	
 		Invoke("ChangeAnimation", Random.Range(5, 15));
 	}
