@@ -49,12 +49,12 @@ public class NewMissionSelection : MonoBehaviour {
 		{
 			// Progress runs from 0 to 1 and is truncated to a whole percent: 0.456 shows "45%" and
 			// sets the bar's x scale to 0.45.
-			double temp = asyncvar.progress *100;
-			temp = (int)temp;
+			double percent = asyncvar.progress *100;
+			percent = (int)percent;
 			
 			
-			Loadingtext.text = temp.ToString() + "%";
-			LoadingBar.rectTransform.localScale =new Vector3((float)temp/100,LoadingBar.rectTransform.localScale.y,LoadingBar.rectTransform.localScale.y);
+			Loadingtext.text = percent.ToString() + "%";
+			LoadingBar.rectTransform.localScale =new Vector3((float)percent/100,LoadingBar.rectTransform.localScale.y,LoadingBar.rectTransform.localScale.y);
 			
 			
 		}
